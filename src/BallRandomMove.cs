@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BallRandomMove : MonoBehaviour {
+	public Rigidbody rigid;
+	public void Start() {
+		rigid = this.GetComponent<Rigidbody>();
+		// Range with ints excludes the upper bound, so each axis speed is a whole number from -5
+		// to 4.
+		rigid.velocity = new Vector3((float)UnityEngine.Random.Range(-5, 5), 0f , (float)UnityEngine.Random.Range(-5, 5));
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine.Rendering.PostProcessing;
+
+/// <summary>
+/// Holds no members.
+/// </summary>
+public class GPost
+{
+
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Panel with no behaviour beyond HudBase.
+/// </summary>
+public class MenuPanel : HudBase
+{
+
+}
