@@ -50,7 +50,7 @@ public class Base
     public float build_cube_start_wait_time;
     public float build_cube_move_length;
     public float build_cube_move_speed;
-    public float build_cube_freeze_count;
+    public int build_cube_freeze_count;
     public float ice_ball_start_wait_time;
     public float ice_ball_over_total;
     public float ice_ball_max_force;

@@ -1,0 +1,310 @@
+// Stand-in for the Unity engine's object model: Object, GameObject, Component, Behaviour,
+// MonoBehaviour, Transform and RectTransform, with the life cycle the scripts rely on.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        static int nextId = 1;
+        readonly int id = nextId++;
+        internal bool destroyed;
+        string _name = "";
+        public virtual string name { get { return _name; } set { _name = value; } }
+        public int GetInstanceID() => id;
+
+        static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
+        public static bool operator ==(Object a, Object b)
+        {
+            bool an = IsNull(a), bn = IsNull(b);
+            if (an || bn) return an && bn;
+            return ReferenceEquals(a, b);
+        }
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public static implicit operator bool(Object o) => !IsNull(o);
+        public override bool Equals(object o) => o is Object u ? this == u : (o == null && destroyed);
+        public override int GetHashCode() => id;
+        public override string ToString() => name;
+
+        public static Object Instantiate(Object original) => Clone.Instantiate(original, null, null, null);
+        public static Object Instantiate(Object original, Transform parent) => Clone.Instantiate(original, parent, null, null);
+        public static Object Instantiate(Object original, Vector3 pos, Quaternion rot) => Clone.Instantiate(original, null, pos, rot);
+        public static Object Instantiate(Object original, Vector3 pos, Quaternion rot, Transform parent) => Clone.Instantiate(original, parent, pos, rot);
+        public static T Instantiate<T>(T original) where T : Object => (T)Clone.Instantiate(original, null, null, null);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone.Instantiate(original, parent, null, null);
+        public static T Instantiate<T>(T original, Vector3 pos, Quaternion rot) where T : Object => (T)Clone.Instantiate(original, null, pos, rot);
+        public static T Instantiate<T>(T original, Vector3 pos, Quaternion rot, Transform parent) where T : Object => (T)Clone.Instantiate(original, parent, pos, rot);
+
+        /// <summary>Destroyed at the end of the frame, as in Unity.</summary>
+        public static void Destroy(Object obj) { if (obj) Engine.DestroyLater(obj, 0); }
+        public static void Destroy(Object obj, float t) { if (obj) Engine.DestroyLater(obj, t); }
+        public static void DestroyImmediate(Object obj) { if (obj) Engine.DestroyNow(obj); }
+        public static void DontDestroyOnLoad(Object obj) { }
+        public static T FindObjectOfType<T>() where T : Object => Engine.AllObjects().SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+    }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool active = true;
+        /// <summary>False for prefab templates, which live outside the scene.</summary>
+        internal bool inScene;
+        public string tag = "Untagged";
+        public int layer;
+        public readonly Transform transform;
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, true) { }
+        internal GameObject(string name, bool scene, bool rect = false)
+        {
+            this.name = name;
+            transform = rect ? new RectTransform() : new Transform();
+            transform.go = this;
+            components.Add(transform);
+            inScene = scene;
+            if (scene) Engine.roots.Add(this);
+        }
+
+        public GameObject gameObject => this;
+        public bool activeSelf => active;
+        public bool activeInHierarchy => inScene && !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool CompareTag(string t) => tag == t;
+
+        public void SetActive(bool value)
+        {
+            if (active == value) return;
+            bool was = activeInHierarchy;
+            active = value;
+            bool now = activeInHierarchy;
+            if (was != now) Engine.ActiveChanged(this, now);
+        }
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type t)
+        {
+            var c = (Component)Activator.CreateInstance(t, true);
+            c.go = this;
+            components.Add(c);
+            if (activeInHierarchy) Engine.Awaken(c);
+            return c;
+        }
+
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+        public Component GetComponent(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
+        public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
+        public T GetComponentInChildren<T>(bool inactive = false) => GetComponentsInChildren<T>(inactive).FirstOrDefault();
+        public T[] GetComponentsInChildren<T>(bool inactive = false)
+        {
+            var list = new List<T>();
+            Collect(this, inactive, list);
+            return list.ToArray();
+        }
+        static void Collect<T>(GameObject g, bool inactive, List<T> list)
+        {
+            if (!inactive && !g.active) return;
+            foreach (var c in g.components) if (c is T t && !c.destroyed) list.Add(t);
+            foreach (var ch in g.transform.children.ToArray()) Collect(ch.gameObject, inactive, list);
+        }
+        public T GetComponentInParent<T>()
+        {
+            for (var t = transform; t != null; t = t.parent)
+            {
+                var c = t.gameObject.GetComponent<T>();
+                if (c != null) return c;
+            }
+            return default(T);
+        }
+
+        public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
+        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.AllObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+        public static GameObject Find(string name) => Engine.AllObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+
+        public void SendMessage(string method) => Engine.Send(this, method, null, false);
+        public void SendMessage(string method, object arg) => Engine.Send(this, method, arg, true);
+        public void SendMessage(string method, SendMessageOptions o) => Engine.Send(this, method, null, false);
+        public void SendMessage(string method, object arg, SendMessageOptions o) => Engine.Send(this, method, arg, true);
+    }
+
+    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+    public class Component : Object
+    {
+        internal GameObject go;
+        public GameObject gameObject => go;
+        public Transform transform => go.transform;
+        public override string name { get { return go.name; } set { go.name = value; } }
+        public string tag { get { return go.tag; } set { go.tag = value; } }
+        public bool CompareTag(string t) => go.tag == t;
+        public T GetComponent<T>() => go.GetComponent<T>();
+        public Component GetComponent(Type t) => go.GetComponent(t);
+        public T[] GetComponents<T>() => go.GetComponents<T>();
+        public T GetComponentInChildren<T>(bool inactive = false) => go.GetComponentInChildren<T>(inactive);
+        public T[] GetComponentsInChildren<T>(bool inactive = false) => go.GetComponentsInChildren<T>(inactive);
+        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
+        public void SendMessage(string method) => go.SendMessage(method);
+        public void SendMessage(string method, object arg) => go.SendMessage(method, arg);
+    }
+
+    public class Behaviour : Component
+    {
+        bool _enabled = true;
+        public bool enabled
+        {
+            get { return _enabled; }
+            set
+            {
+                if (_enabled == value) return;
+                _enabled = value;
+                if (this is MonoBehaviour m && go != null && go.activeInHierarchy && m.awoken)
+                    Engine.Call(m, value ? "OnEnable" : "OnDisable");
+            }
+        }
+        public bool isActiveAndEnabled => enabled && go.activeInHierarchy;
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool awoken, started;
+        public void Invoke(string method, float time) => Engine.AddInvoke(this, method, time, -1);
+        public void InvokeRepeating(string method, float time, float rate) => Engine.AddInvoke(this, method, time, rate);
+        public void CancelInvoke() => Engine.CancelInvoke(this, null);
+        public void CancelInvoke(string method) => Engine.CancelInvoke(this, method);
+        public bool IsInvoking(string method) => Engine.IsInvoking(this, method);
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+        public Coroutine StartCoroutine(string method) => Engine.StartCoroutine(this, (IEnumerator)Engine.FindMethod(GetType(), method, 0).Invoke(this, null));
+        public void StopCoroutine(Coroutine c) => Engine.StopCoroutine(c);
+        public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutine(routine);
+        public void StopAllCoroutines() => Engine.StopAll(this);
+        public static void print(object o) => Debug.Log(o);
+    }
+
+    public class Transform : Component, IEnumerable
+    {
+        internal Transform _parent;
+        internal readonly List<Transform> children = new List<Transform>();
+        Vector3 lpos = Vector3.zero, lscale = Vector3.one;
+        Quaternion lrot = Quaternion.identity;
+
+        public Transform parent { get { return _parent; } set { SetParent(value, true); } }
+        public Transform root { get { var t = this; while (t._parent != null) t = t._parent; return t; } }
+        public int childCount => children.Count;
+        public Transform GetChild(int i) => children[i];
+        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
+
+        public void SetParent(Transform p) => SetParent(p, true);
+        public void SetParent(Transform p, bool worldStays)
+        {
+            Vector3 wp = position; Quaternion wr = rotation; Vector3 ws = lossyScale;
+            bool was = go.activeInHierarchy;
+            if (_parent != null) _parent.children.Remove(this); else Engine.roots.Remove(go);
+            _parent = p;
+            if (p != null) p.children.Add(this); else if (go.inScene) Engine.roots.Add(go);
+            if (worldStays)
+            {
+                position = wp; rotation = wr;
+                var ps = p != null ? p.lossyScale : Vector3.one;
+                lscale = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
+            }
+            bool now = go.activeInHierarchy;
+            if (was != now) Engine.ActiveChanged(go, now);
+        }
+        static float Div(float a, float b) => b == 0 ? a : a / b;
+
+        public Transform Find(string path)
+        {
+            Transform t = this;
+            foreach (var part in path.Split('/'))
+            {
+                t = t.children.FirstOrDefault(c => c.name == part && !c.destroyed);
+                if (t == null) return null;
+            }
+            return t;
+        }
+        public Transform FindChild(string n) => Find(n);
+
+        public int GetSiblingIndex() => _parent != null ? _parent.children.IndexOf(this) : Engine.roots.IndexOf(go);
+        public void SetSiblingIndex(int i)
+        {
+            var list = _parent != null ? _parent.children : null;
+            if (list == null) return;
+            list.Remove(this);
+            list.Insert(Mathf.Clamp(i, 0, list.Count), this);
+        }
+        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+        public void SetAsFirstSibling() => SetSiblingIndex(0);
+        public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t._parent) if (t == p) return true; return false; }
+
+        public Vector3 localPosition { get { return lpos; } set { lpos = value; } }
+        public Quaternion localRotation { get { return lrot; } set { lrot = value; } }
+        public Vector3 localScale { get { return lscale; } set { lscale = value; } }
+        public Vector3 localEulerAngles { get { return lrot.eulerAngles; } set { lrot = Quaternion.Euler(value); } }
+        public Vector3 lossyScale => _parent == null ? lscale : Vector3.Scale(_parent.lossyScale, lscale);
+
+        public Vector3 position
+        {
+            get { return _parent == null ? lpos : _parent.TransformPoint(lpos); }
+            set { lpos = _parent == null ? value : _parent.InverseTransformPoint(value); }
+        }
+        public Quaternion rotation
+        {
+            get { return _parent == null ? lrot : _parent.rotation * lrot; }
+            set { lrot = _parent == null ? value : _parent.rotation.Inverse() * value; }
+        }
+        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+        public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
+        public Vector3 right => rotation * Vector3.right;
+        public Vector3 up => rotation * Vector3.up;
+
+        public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
+        public Vector3 InverseTransformPoint(Vector3 p)
+        {
+            var v = rotation.Inverse() * (p - position); var s = lossyScale;
+            return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
+        }
+        public Vector3 TransformDirection(Vector3 d) => rotation * d;
+
+        public void Translate(Vector3 d) => Translate(d, Space.Self);
+        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);
+        public void Translate(Vector3 d, Space space) { position += space == Space.Self ? rotation * d : d; }
+        public void Rotate(Vector3 e) => Rotate(e, Space.Self);
+        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
+        public void Rotate(Vector3 e, Space space)
+        {
+            if (space == Space.Self) lrot = lrot * Quaternion.Euler(e);
+            else rotation = Quaternion.Euler(e) * rotation;
+        }
+        public void LookAt(Transform t) => LookAt(t.position);
+        public void LookAt(Vector3 p) { var d = p - position; if (d.sqrMagnitude > 0) rotation = Quaternion.LookRotation(d); }
+    }
+
+    public enum Space { World, Self }
+
+    public class RectTransform : Transform
+    {
+        public Vector2 sizeDelta = new Vector2(100, 100);
+        public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f);
+        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
+        public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
+    }
+
+    public struct Rect
+    {
+        public float x, y, width, height;
+        public Rect(float x, float y, float w, float h) { this.x = x; this.y = y; width = w; height = h; }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string s) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string s) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
+    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+    [AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public class CreateAssetMenuAttribute : Attribute { public string menuName, fileName; }
+}
