@@ -61,6 +61,7 @@ namespace UnityEngine
             {
                 if (c is Transform || c.destroyed) continue;
                 var nc = (Component)Activator.CreateInstance(c.GetType(), true);
+                Defaults(nc);
                 nc.go = go;
                 go.components.Add(nc);
                 map[c] = nc;
@@ -126,6 +127,20 @@ namespace UnityEngine
             var copy = New(v.GetType());
             CopyFields(v, copy, map, depth + 1);
             return copy;
+        }
+
+        /// <summary>Unity's serializer never leaves a serialized field null: strings come empty,
+        /// lists and arrays empty, serializable classes as new instances.</summary>
+        internal static void Defaults(object o, int depth = 0)
+        {
+            foreach (var f in SerializedFields(o.GetType()))
+            {
+                if (f.FieldType.IsValueType || typeof(Object).IsAssignableFrom(f.FieldType) || f.GetValue(o) != null) continue;
+                if (f.FieldType == typeof(string)) f.SetValue(o, "");
+                else if (f.FieldType.IsArray) f.SetValue(o, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                else if (f.FieldType.IsGenericType) f.SetValue(o, Activator.CreateInstance(f.FieldType));
+                else if (depth < 7) { var v = New(f.FieldType); Defaults(v, depth + 1); f.SetValue(o, v); }
+            }
         }
 
         internal static object New(Type t)

@@ -265,7 +265,12 @@ namespace UnityEngine
             Time.frameCount++;
             Time.deltaTime = Time.unscaledDeltaTime = FrameTime;
             Time.time += FrameTime;
-            foreach (var mb in Active()) if (!mb.started && !mb.destroyed && mb.isActiveAndEnabled) { mb.started = true; Call(mb, "Start"); }
+            // Scripts that come to life while others start also start before this frame's Update.
+            for (bool more = true; more;)
+            {
+                more = false;
+                foreach (var mb in Active()) if (!mb.started && !mb.destroyed && mb.isActiveAndEnabled) { mb.started = true; more = true; Call(mb, "Start"); }
+            }
             Time.fixedTime = Time.time;
             foreach (var mb in Active()) if (mb.started) Call(mb, "FixedUpdate");
             foreach (var mb in Active()) if (mb.started && !mb.destroyed && mb.isActiveAndEnabled) Call(mb, "Update");

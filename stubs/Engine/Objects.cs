@@ -87,6 +87,7 @@ namespace UnityEngine
         public Component AddComponent(Type t)
         {
             var c = (Component)Activator.CreateInstance(t, true);
+            Clone.Defaults(c);
             c.go = this;
             components.Add(c);
             if (activeInHierarchy) Engine.Awaken(c);
@@ -198,6 +199,7 @@ namespace UnityEngine
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldStays)
         {
+            if (p == _parent && (p != null || go.inScene == Engine.roots.Contains(go))) return;
             Vector3 wp = position; Quaternion wr = rotation; Vector3 ws = lossyScale;
             bool was = go.activeInHierarchy;
             if (_parent != null) _parent.children.Remove(this); else Engine.roots.Remove(go);

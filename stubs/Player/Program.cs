@@ -1,0 +1,191 @@
+// The player: does what Unity does at start (builds the start objects), then runs frames and reads
+// one command a line from standard input until its end. See README for the commands.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class Player
+{
+    public static int Main(string[] args)
+    {
+        Console.OutputEncoding = Encoding.UTF8;
+        Start();
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) continue;
+            Console.WriteLine("> " + line);
+            try { Command(line); }
+            catch (Exception e) { Console.WriteLine("player: " + e.Message); Engine.Frame(); }
+        }
+        return 0;
+    }
+
+    /// <summary>The start objects of the game's scene, then one second of frames.</summary>
+    public static void Start()
+    {
+        var main = new GameObject("Main Camera") { tag = "MainCamera" };
+        main.transform.position = new Vector3(0, 10, -10);
+        main.AddComponent<Camera>();
+        var ui = new GameObject("UICamera") { tag = "uicamera" };
+        ui.AddComponent<Camera>();
+        new GameObject("EventSystem").AddComponent<EventSystem>();
+        new GameObject("GameTableMono").AddComponent<GameTableMono>();
+        new GameObject("UnionADCore").AddComponent<UnionADCore>();
+        new GameObject("Init").AddComponent<Init>();
+        Engine.Run(1);
+    }
+
+    /// <summary>Object names joined by "/" from a root object; "name#k" is the k-th (from 0) of
+    /// several children with one name.</summary>
+    static GameObject Find(string path)
+    {
+        var parts = path.Split('/');
+        var root = Engine.Roots.Where(g => g.name == parts[0] || g.name == parts[0] + "(Clone)")
+            .OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
+        var t = root != null ? root.transform : null;
+        foreach (var part in parts.Skip(1))
+        {
+            if (t == null) break;
+            int k = 0, hash = part.LastIndexOf('#');
+            string n = hash < 0 ? part : part.Substring(0, hash);
+            if (hash >= 0) k = int.Parse(part.Substring(hash + 1));
+            t = t.Cast<Transform>().Where(c => c.name == n).Skip(k).FirstOrDefault();
+        }
+        if (t == null) throw new Exception("no object " + path);
+        return t.gameObject;
+    }
+
+    /// <summary>A point: an object's path, or "X Y" on the screen. A UI object gives its (x, y);
+    /// an object of the world gives its ground point (x, z), which rays from above hit.</summary>
+    static (GameObject, Vector2) Point(string arg)
+    {
+        var nums = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (nums.Length == 2 && float.TryParse(nums[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
+            && float.TryParse(nums[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y))
+            return (null, new Vector2(x, y));
+        var go = Find(arg);
+        var p = go.transform.position;
+        return (go, go.transform is RectTransform ? new Vector2(p.x, p.y) : new Vector2(p.x, p.z));
+    }
+
+    static void Command(string line)
+    {
+        int sp = line.IndexOf(' ');
+        string cmd = sp < 0 ? line : line.Substring(0, sp);
+        string arg = sp < 0 ? "" : line.Substring(sp + 1).Trim();
+        switch (cmd)
+        {
+            case "wait":
+                Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture));
+                return;
+            case "tap":
+            {
+                var go = Find(arg);
+                var btn = go.GetComponent<Button>();
+                if (!EventSystem.Visible(go)) Console.WriteLine("player: " + arg + " is not shown");
+                else if (btn != null) { if (!btn.Press()) Console.WriteLine("player: " + arg + " is not interactable"); }
+                else go.SendMessage("OnMouseDown");
+                break;
+            }
+            case "down":
+            {
+                var (go, p) = Point(arg);
+                Input.SetMouse(true, p);
+                if (go != null && go.transform is RectTransform) EventSystem.PointerDown(go, p);
+                else if (go != null) go.SendMessage("OnMouseDown");
+                break;
+            }
+            case "move":
+            {
+                var (go, p) = Point(arg);
+                Input.mousePosition = p;
+                EventSystem.PointerMove(p);
+                break;
+            }
+            case "up":
+            {
+                var (go, p) = Point(arg);
+                Input.SetMouse(false, p);
+                EventSystem.PointerUp(go, p);
+                break;
+            }
+            case "key":
+                Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg, true));
+                break;
+            case "type":
+            {
+                int s = arg.IndexOf(' ');
+                var field = Find(s < 0 ? arg : arg.Substring(0, s)).GetComponent<InputField>();
+                if (field == null) throw new Exception("no input field at " + arg);
+                field.Type(s < 0 ? "" : arg.Substring(s + 1));
+                break;
+            }
+            case "touch":
+            case "leave":
+            {
+                var ab = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                Physics.Contact(Find(ab[0]), Find(ab[1]), cmd == "touch");
+                break;
+            }
+            case "send":
+            {
+                var a = arg.Split(' ', 3);
+                var go = Find(a[0]);
+                if (a.Length > 2) go.SendMessage(a[1], a[2]); else go.SendMessage(a[1]);
+                break;
+            }
+            case "screen":
+                Engine.Frame();
+                Console.Write(Screen());
+                return;
+            default:
+                throw new Exception("unknown command " + cmd);
+        }
+        Engine.Frame();
+    }
+
+    /// <summary>Each shown canvas in draw order, and under it its active objects with their text,
+    /// sprite and whether a button is interactable.</summary>
+    public static string Screen()
+    {
+        var sb = new StringBuilder();
+        var canvases = Engine.AllObjects().Select(g => g.GetComponent<Canvas>())
+            .Where(c => c != null && c.enabled && c.gameObject.activeInHierarchy && c.transform.parent == null)
+            .OrderBy(c => c.sortingOrder).ToList();
+        foreach (var c in canvases)
+        {
+            sb.AppendLine("[" + c.name + "]");
+            foreach (Transform ch in c.transform) Describe(ch, 1, sb);
+        }
+        return sb.ToString();
+    }
+
+    static void Describe(Transform t, int depth, StringBuilder sb)
+    {
+        var go = t.gameObject;
+        if (!go.activeSelf) return;
+        var parts = new StringBuilder(new string(' ', depth * 2) + go.name);
+        var text = go.GetComponent<Text>();
+        if (text != null && text.enabled) parts.Append(" \"" + text.text.Replace("\n", "\\n") + "\"");
+        var tmp = go.GetComponent<TMP_Text>();
+        if (tmp != null && tmp.enabled) parts.Append(" \"" + tmp.text.Replace("\n", "\\n") + "\"");
+        var input = go.GetComponent<InputField>();
+        if (input != null) parts.Append(" input \"" + input.text + "\"");
+        var img = go.GetComponent<Image>();
+        if (img != null && img.enabled && img.sprite != null) parts.Append(" <" + img.sprite.name + ">");
+        if (img != null && !img.enabled) parts.Append(" (image hidden)");
+        var spine = go.GetComponent<Spine.Unity.SkeletonGraphic>();
+        if (spine != null && spine.skeletonDataAsset != null) parts.Append(" spine <" + spine.skeletonDataAsset.name + ">");
+        var btn = go.GetComponent<Button>();
+        if (btn != null) parts.Append(btn.IsInteractable() && btn.enabled ? " [button]" : " [button off]");
+        sb.AppendLine(parts.ToString());
+        foreach (Transform ch in t) Describe(ch, depth + 1, sb);
+    }
+}

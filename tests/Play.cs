@@ -1,0 +1,40 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+/// <summary>Starts the game in a fresh player process, as the README's start command does, feeds it
+/// commands and returns what it printed. Each game gets its own working folder, so its saved data
+/// is its own unless a folder is passed again.</summary>
+public static class Play
+{
+    static readonly string PlayerDll = Path.Combine(AppContext.BaseDirectory, "Player.dll");
+
+    public static string NewFolder()
+    {
+        var dir = Path.Combine(Path.GetTempPath(), "partygame-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    public static string Run(string commands, string folder = null)
+    {
+        var psi = new ProcessStartInfo("dotnet", "\"" + PlayerDll + "\"")
+        {
+            WorkingDirectory = folder ?? NewFolder(),
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+            UseShellExecute = false,
+        };
+        using (var p = Process.Start(psi))
+        {
+            p.StandardInput.Write(commands.Replace("\r", ""));
+            p.StandardInput.Close();
+            var output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output;
+        }
+    }
+
+    /// <summary>The last screen the player printed.</summary>
+    public static string LastScreen(string output) => output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal));
+}
