@@ -29,12 +29,10 @@ public class GrpPlayer : GrpBase
     {
         base.Show();
         int total_player = C.config.total_player;
-        // play_idx never changes, so every row checks player 0's active flag.
-        int play_idx = 0;
         for(int i = 0; i < total_player; i++)
         {
             // Reads items[i] up to total_player, so there must be at least that many players.
-            PlayerModel pd = GData.data.players[play_idx];
+            PlayerModel pd = GData.data.players[i];
             items[i].gameObject.SetActive(pd.active);
         }
     }
@@ -43,12 +41,11 @@ public class GrpPlayer : GrpBase
     {
         base.Refresh();
         int total_player = C.config.total_player;
-        int play_idx = 0;
         
         for (int i = 0; i < total_player; i++)
         {
-            // As in Show, only player 0's active flag decides which rows refresh.
-            PlayerModel pd = GData.data.players[play_idx];
+            // As in Show, each row's own player decides whether it refreshes.
+            PlayerModel pd = GData.data.players[i];
             ItemSetPlayer item = items[i];
             if(pd.active)
             {

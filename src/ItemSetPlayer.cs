@@ -24,17 +24,14 @@ public class ItemSetPlayer : MonoBehaviour
 
         GClass.BindClick(this, "btn_delete", () =>
         {
-            // The sibling order is the player order. The deleted row moves to the end, so the rows
-            // after it shift up to match the closed player.
+            // The sibling order is the player order, so the row stays in place.
             int idx = transform.GetSiblingIndex();
-            transform.SetAsLastSibling();
             GData.ClosePlayer(idx);
         });
 
         inp_name.onEndEdit.AddListener((string info) =>
         {
-            // The player is looked up by the row's position at edit time, because rows can be
-            // reordered by deletion.
+            // The player is looked up by the row's position at edit time.
             GData.SetName(transform.GetSiblingIndex(), info);
         });
     }

@@ -33,6 +33,7 @@ public class LogicBlow : MonoBehaviour {
     public void Over() {
         RemoveEvent();
         GPoint.Clear();
+        GameFlow.Next();
     }
 
     public void Add() {

@@ -273,6 +273,7 @@ namespace UnityEngine
             }
             Time.fixedTime = Time.time;
             foreach (var mb in Active()) if (mb.started) Call(mb, "FixedUpdate");
+            Physics.Step();
             foreach (var mb in Active()) if (mb.started && !mb.destroyed && mb.isActiveAndEnabled) Call(mb, "Update");
             foreach (var inv in invokes.ToArray())
             {

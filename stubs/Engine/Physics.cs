@@ -1,5 +1,5 @@
 // Stand-in for Unity's physics. Nothing is simulated: bodies keep the velocity and forces they are
-// given and do not move by themselves. The player reports contacts between objects (Touch/Part),
+// given, less their drag, and do not move by themselves. The player reports contacts between objects (Touch/Part),
 // which become the collision or trigger messages on both sides, 3D or 2D after their colliders.
 // A ray cast down from above hits the highest collider whose box covers the point.
 using System;
@@ -172,6 +172,20 @@ namespace UnityEngine
                 }
             }
             return hit.collider != null;
+        }
+
+        /// <summary>Each fixed step a body's drag slows it, as Unity's does.</summary>
+        internal static void Step()
+        {
+            float dt = Time.fixedDeltaTime;
+            foreach (var go in Engine.AllObjects())
+            {
+                if (!go.activeInHierarchy) continue;
+                var rb = go.GetComponent<Rigidbody>();
+                if (rb != null && rb.drag > 0) rb.velocity *= Mathf.Clamp01(1 - rb.drag * dt);
+                var rb2 = go.GetComponent<Rigidbody2D>();
+                if (rb2 != null && rb2.drag > 0) rb2.velocity *= Mathf.Clamp01(1 - rb2.drag * dt);
+            }
         }
 
         /// <summary>The player's report that two objects touched (enter) or parted.</summary>

@@ -42,24 +42,35 @@ public static class Player
         Engine.Run(1);
     }
 
-    /// <summary>Object names joined by "/" from a root object; "name#k" is the k-th (from 0) of
-    /// several children with one name.</summary>
+    /// <summary>Object names joined by "/" from a root object (a name may hold a "/" itself);
+    /// "name#k" is the k-th (from 0) of several children with one name.</summary>
     static GameObject Find(string path)
     {
         var parts = path.Split('/');
-        var root = Engine.Roots.Where(g => g.name == parts[0] || g.name == parts[0] + "(Clone)")
-            .OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
-        var t = root != null ? root.transform : null;
-        foreach (var part in parts.Skip(1))
+        var roots = Engine.Roots.OrderBy(g => g.activeInHierarchy ? 0 : 1).ToList();
+        for (int n = parts.Length; n >= 1; n--)
         {
-            if (t == null) break;
-            int k = 0, hash = part.LastIndexOf('#');
-            string n = hash < 0 ? part : part.Substring(0, hash);
-            if (hash >= 0) k = int.Parse(part.Substring(hash + 1));
-            t = t.Cast<Transform>().Where(c => c.name == n).Skip(k).FirstOrDefault();
+            var name = string.Join("/", parts.Take(n));
+            var root = roots.FirstOrDefault(g => g.name == name || g.name == name + "(Clone)");
+            var t = root != null ? Down(root.transform, parts.Skip(n).ToArray()) : null;
+            if (t != null) return t.gameObject;
         }
-        if (t == null) throw new Exception("no object " + path);
-        return t.gameObject;
+        throw new Exception("no object " + path);
+    }
+
+    static Transform Down(Transform t, string[] parts)
+    {
+        if (parts.Length == 0) return t;
+        for (int n = parts.Length; n >= 1; n--)
+        {
+            var part = string.Join("/", parts.Take(n));
+            int k = 0, hash = part.LastIndexOf('#');
+            if (hash >= 0 && int.TryParse(part.Substring(hash + 1), out k)) part = part.Substring(0, hash); else k = 0;
+            var child = t.Cast<Transform>().Where(c => c.name == part || c.name == part + "(Clone)").Skip(k).FirstOrDefault();
+            var found = child != null ? Down(child, parts.Skip(n).ToArray()) : null;
+            if (found != null) return found;
+        }
+        return null;
     }
 
     /// <summary>A point: an object's path, or "X Y" on the screen. A UI object gives its (x, y);
@@ -164,8 +175,18 @@ public static class Player
             sb.AppendLine("[" + c.name + "]");
             foreach (Transform ch in c.transform) Describe(ch, 1, sb);
         }
+        var bodies = Engine.AllObjects().Where(g => g.activeInHierarchy && (g.GetComponent<Rigidbody>() != null || g.GetComponent<Rigidbody2D>() != null)).ToList();
+        if (bodies.Count > 0) sb.AppendLine("[world]");
+        foreach (var g in bodies)
+        {
+            var rb = g.GetComponent<Rigidbody>();
+            var v = rb != null ? rb.velocity : (Vector3)g.GetComponent<Rigidbody2D>().velocity;
+            sb.AppendLine("  " + Path(g.transform) + " at " + g.transform.position + " moving " + v);
+        }
         return sb.ToString();
     }
+
+    static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 
     static void Describe(Transform t, int depth, StringBuilder sb)
     {
@@ -181,6 +202,7 @@ public static class Player
         var img = go.GetComponent<Image>();
         if (img != null && img.enabled && img.sprite != null) parts.Append(" <" + img.sprite.name + ">");
         if (img != null && !img.enabled) parts.Append(" (image hidden)");
+        if (img != null && img.enabled && img.fillAmount != 1) parts.Append(" fill " + img.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
         var spine = go.GetComponent<Spine.Unity.SkeletonGraphic>();
         if (spine != null && spine.skeletonDataAsset != null) parts.Append(" spine <" + spine.skeletonDataAsset.name + ">");
         var btn = go.GetComponent<Button>();
