@@ -66,7 +66,8 @@ public static class Player
             var part = string.Join("/", parts.Take(n));
             int k = 0, hash = part.LastIndexOf('#');
             if (hash >= 0 && int.TryParse(part.Substring(hash + 1), out k)) part = part.Substring(0, hash); else k = 0;
-            var child = t.Cast<Transform>().Where(c => c.name == part || c.name == part + "(Clone)").Skip(k).FirstOrDefault();
+            var child = t.Cast<Transform>().Where(c => c.name == part || c.name == part + "(Clone)")
+                .OrderBy(c => c.gameObject.activeSelf ? 0 : 1).Skip(k).FirstOrDefault();
             var found = child != null ? Down(child, parts.Skip(n).ToArray()) : null;
             if (found != null) return found;
         }
