@@ -33,5 +33,13 @@ public class FormationPanel : HudBase
     {
         base.Show();
         localSelect.Show();
+        // Each head stands for its own player and starts back in the group, with no team yet.
+        for (int i = 0; i < heads.Count; i++)
+        {
+            PlayerModel p = GData.data.players[i];
+            p.teamIndex = -1;
+            heads[i].transform.parent.gameObject.SetActive(p.active);
+            heads[i].Show(i);
+        }
     }
 }

@@ -393,11 +393,15 @@ public class GData
 
     public static bool CheckTeamReady()
     {
-        int size = C.config.total_player;
+        int size = 0;
         int sum = 0;
-        for (int i = 0; i < size; i++)
+        for (int i = 0; i < C.config.total_player; i++)
         {
             var p = data.players[i];
+            // Only seated players take part in the teams.
+            if (!p.active)
+                continue;
+            size++;
             sum += p.teamIndex;
             if (p.teamIndex == -1)
                 return false;

@@ -35,7 +35,7 @@ public class LobbyTests
     [Fact]
     public void TappingAGameOpensItsIntroAndRandomPicksOne()
     {
-        var output = Play.Run("tap setplayerpanel/btn_next\nwait 1.2\ntap selectgame/games/grp_games/game#0\nwait 0.5\nscreen\n" +
+        var output = Play.Run("tap setplayerpanel/btn_next\nwait 1.2\ntap selectgame/games/grp_games/game(Clone)#0\nwait 0.5\nscreen\n" +
                               "wait 1\ntap loadingpanel/btn_next\nwait 0.5\n");
         Assert.Contains("[loadingpanel]", Play.LastScreen(output));
         Assert.Contains("game1_play", output);
@@ -49,15 +49,15 @@ public class LobbyTests
     public void TooFewPlayersOrTeamsThatCantBeMadeShowTheTipInstead()
     {
         var one = Play.Run("tap setplayerpanel/grp_setplayer/row#1/btn_delete\nwait 0.2\ntap setplayerpanel/btn_next\nwait 1.2\n" +
-                           "tap selectgame/games/grp_games/game#0\nwait 0.3\nscreen\n");
+                           "tap selectgame/games/grp_games/game(Clone)#0\nwait 0.3\nscreen\n");
         Assert.Contains("txt_tipwords \"至少需要两名玩家\"", Play.LastScreen(one));
 
         // Seats 0 and 1 are one side, so the team game (the third) is refused for these two.
-        var sameSide = Play.Run("tap setplayerpanel/btn_next\nwait 1.2\ntap selectgame/games/grp_games/game#2\nwait 0.3\nscreen\n");
+        var sameSide = Play.Run("tap setplayerpanel/btn_next\nwait 1.2\ntap selectgame/games/grp_games/game(Clone)#2\nwait 0.3\nscreen\n");
         Assert.Contains("txt_tipwords \"两人游戏需要分在两边\"", Play.LastScreen(sameSide));
 
         var three = Play.Run("down setplayerpanel/heads/grp_heads/2/drag\nmove " + Seats + "seat2\nup " + Seats + "seat2\nwait 0.2\n" +
-                             "tap setplayerpanel/btn_next\nwait 1.2\ntap selectgame/games/grp_games/game#2\nwait 0.3\nscreen\n");
+                             "tap setplayerpanel/btn_next\nwait 1.2\ntap selectgame/games/grp_games/game(Clone)#2\nwait 0.3\nscreen\n");
         Assert.Contains("txt_tipwords \"分队游戏需要偶数玩家\"", Play.LastScreen(three));
     }
 
@@ -65,7 +65,7 @@ public class LobbyTests
     public void TheIntroShowsTheGamesIconNameAndRule()
     {
         var screen = Play.LastScreen(Play.Run("tap setplayerpanel/btn_next\nwait 1.2\n" +
-            "tap selectgamepanel/scv_view/Viewport/Content/item#6\nwait 0.5\nscreen\n"));
+            "tap selectgamepanel/scv_view/Viewport/Content/item(Clone)#6\nwait 0.5\nscreen\n"));
         Assert.Contains("img_game_icon <game7>", screen);
         Assert.Contains("txt_game_name \"极速赛跑\"", screen);
         Assert.Contains("txt_game_rule \"快速点击冲向终点\"", screen);
