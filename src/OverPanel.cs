@@ -20,16 +20,22 @@ public class OverPanel : HudBase
             item.Init(i);
             itemList.Add(item);
         }
+        // Detached first, so the group's rows are the clones alone.
+        obj.transform.SetParent(null);
         GObj.Destroy(obj);
     }
 
     public override void Show()
     {
-        base.Show();
+        // Rows are filled before the group's own marks, so its loser mark wins over a tie for the top.
         for (int i = 0; i < C.config.total_player; i++)
         {
             ItemEndScore item = itemList[i];
+            PlayerModel pdata = GData.data.players[i];
+            if (pdata.active)
+                item.Show(pdata);
         }
+        base.Show();
     }
 
 }

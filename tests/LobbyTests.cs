@@ -13,10 +13,10 @@ public class LobbyTests
             "down setplayerpanel/heads/grp_heads/2/drag\nmove " + Seats + "seat3\nup " + Seats + "seat3\nwait 0.2\n" +
             "tap " + Seats + "seat0/img_head\nwait 0.2\ntap " + Seats + "seat0/btn_closeplayer\nwait 0.2\nscreen\n");
         var screen = Play.LastScreen(output);
-        Assert.Contains("seat2\n      img_head <ui_head2>", screen);
-        Assert.Contains("seat3\n      img_head (image hidden)", screen);
-        Assert.Contains("seat0\n      img_head (image hidden)", screen);
-        Assert.Contains("seat1\n      img_head <ui_head1>", screen);
+        Assert.Contains("seat2 #FFC83D\n      img_head <ui_head2>", screen);
+        Assert.Contains("seat3 #5ED66B\n      img_head (image hidden)", screen);
+        Assert.Contains("seat0 #FF5A5A\n      img_head (image hidden)", screen);
+        Assert.Contains("seat1 #4DA6FF\n      img_head <ui_head1>", screen);
     }
 
     [Fact]
@@ -26,7 +26,7 @@ public class LobbyTests
         Play.Run("tap setplayerpanel/grp_setplayer/row#0/btn_delete\nwait 0.2\n" +
                  "type setplayerpanel/grp_setplayer/row#1/inp_name Mia\nwait 0.2\n", folder);
         var screen = Play.LastScreen(Play.Run("screen\n", folder));
-        Assert.Contains("seat0\n      img_head (image hidden)", screen);
+        Assert.Contains("seat0 #FF5A5A\n      img_head (image hidden)", screen);
         Assert.Contains("inp_name input \"Mia\"", screen);
         Assert.DoesNotContain("inp_name input \"P1\"", screen);
         Assert.Contains("img_head <ui_head1>\n      inp_name input \"Mia\"", screen);

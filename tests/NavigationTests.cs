@@ -11,14 +11,14 @@ public class NavigationTests
             "wait 1\ntap menupanel/btn_settings\nwait 0.2\ntap settingspanel/btn_back\nwait 0.2\nscreen\n" +
             "wait 1\ntap settingspanel/btn_back\nwait 0.2\nscreen\n");
         Assert.DoesNotContain("Error", output);
-        var screens = output.Split("> screen");
-        Assert.Contains("[selectgame]", screens[1]);
-        Assert.DoesNotContain("[setplayerpanel]", screens[1]);
-        Assert.Contains("[setplayerpanel]", screens[2]);
-        Assert.DoesNotContain("[selectgame]", screens[2]);
+        var screens = Play.Screens(output);
+        Assert.Contains("[selectgame]", screens[0]);
+        Assert.DoesNotContain("[setplayerpanel]", screens[0]);
+        Assert.Contains("[setplayerpanel]", screens[1]);
+        Assert.DoesNotContain("[selectgame]", screens[1]);
         // The back tap came within a second of the settings tap, so it was ignored.
-        Assert.Contains("[settingspanel]", screens[3]);
-        Assert.DoesNotContain("[settingspanel]", screens[4]);
+        Assert.Contains("[settingspanel]", screens[2]);
+        Assert.DoesNotContain("[settingspanel]", screens[3]);
     }
 
     [Fact]
@@ -28,8 +28,8 @@ public class NavigationTests
         var output = Play.Run(
             "tap menupanel/btn_shop\nwait 1\ntap shoppanel/scv_shop/view/content/item(Clone)#4/btn_buy\nscreen\n" +
             "wait 1\ntap paypanel/btn_cancel\nwait 1\ntap shoppanel/scv_shop/view/content/item(Clone)#8/btn_buy\nscreen\n");
-        var screens = output.Split("> screen");
-        Assert.Contains("btn_pay [button]", screens[1]);
-        Assert.Contains("btn_pay [button off]", screens[2]);
+        var screens = Play.Screens(output);
+        Assert.Contains("btn_pay [button]", screens[0]);
+        Assert.Contains("btn_pay [button off]", screens[1]);
     }
 }

@@ -36,5 +36,18 @@ public static class Play
     }
 
     /// <summary>The last screen the player printed.</summary>
-    public static string LastScreen(string output) => output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal));
+    public static string LastScreen(string output) => Screens(output)[Screens(output).Length - 1];
+
+    /// <summary>Each screen the player printed, without what later commands logged.</summary>
+    public static string[] Screens(string output)
+    {
+        var parts = output.Split("> screen\n");
+        var screens = new string[parts.Length - 1];
+        for (int i = 1; i < parts.Length; i++)
+        {
+            int end = parts[i].IndexOf("\n> ", StringComparison.Ordinal);
+            screens[i - 1] = end < 0 ? parts[i] : parts[i].Substring(0, end + 1);
+        }
+        return screens;
+    }
 }

@@ -15,10 +15,10 @@ public class TeamGameTests
     public void EachHeadDroppedOnATeamSlotJoinsItAndAllInTeamsStartsTheGame()
     {
         var output = Play.Run(ToFormation + "screen\n" + Drop(0, 0) + Drop(2, 3) + "wait 1\nscreen\n");
-        var screens = output.Split("> screen");
-        Assert.Contains("slot(Clone)\n      head <ui_head0>\n    slot(Clone)\n      head <ui_head2>", screens[1]);
+        var screens = Play.Screens(output);
+        Assert.Contains("slot(Clone)\n      head <ui_head0>\n    slot(Clone)\n      head <ui_head2>", screens[0]);
         Assert.Contains("game3_play", output);
-        Assert.Contains("[joystickpanel]", screens[2]);
+        Assert.Contains("[joystickpanel]", screens[1]);
     }
 
     [Fact]
@@ -38,9 +38,9 @@ public class TeamGameTests
         var output = Play.Run(ToFormation + Drop(0, 0) + Drop(2, 3) + "wait 1\n" +
             "down joystickpanel/group/joystick0/knob\nmove 50 0\nwait 0.5\nscreen\nup 50 0\n" +
             $"touch {Ball} game3/goal0\nwait 2.5\ntouch {Ball} game3/goal1\nwait 2.5\ntouch {Ball} game3/goal0\nwait 3\nscreen\n");
-        var screens = output.Split("> screen");
-        Assert.Contains("game3/point_0/actor(Clone) at (-3.0, 0.5, 0.0) moving (5.8, 0.0, 0.0)", screens[1]);
-        var results = screens[2];
+        var screens = Play.Screens(output);
+        Assert.Contains("game3/point_0/actor(Clone) at (-3.0, 0.5, 0.0) moving (5.8, 0.0, 0.0)", screens[0]);
+        var results = screens[1];
         Assert.Contains("[over3panel]\n  img_win0\n", results);
         Assert.Contains("txt_name \"P1\"\n      txt_score \"2\"", results);
         Assert.Contains("txt_name \"P3\"\n      txt_score \"1\"", results);

@@ -204,6 +204,8 @@ public static class Player
         var img = go.GetComponent<Image>();
         if (img != null && img.enabled && img.sprite != null) parts.Append(" <" + img.sprite.name + ">");
         if (img != null && !img.enabled) parts.Append(" (image hidden)");
+        if (img != null && img.enabled && (img.color.r < 0.99f || img.color.g < 0.99f || img.color.b < 0.99f))
+            parts.Append(string.Format(" #{0:X2}{1:X2}{2:X2}", (int)(img.color.r * 255 + 0.5f), (int)(img.color.g * 255 + 0.5f), (int)(img.color.b * 255 + 0.5f)));
         if (img != null && img.enabled && img.fillAmount != 1) parts.Append(" fill " + img.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
         var spine = go.GetComponent<Spine.Unity.SkeletonGraphic>();
         if (spine != null && spine.skeletonDataAsset != null) parts.Append(" spine <" + spine.skeletonDataAsset.name + ">");
