@@ -132,12 +132,12 @@ namespace UnityEngine
     {
         public bool isPlaying { get; private set; }
         public bool isStopped => !isPlaying;
-        public void Play() { isPlaying = true; }
-        public void Play(bool children) { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-        public void Stop(bool children) { isPlaying = false; }
+        public void Play() { isPlaying = true; Debug.Log("[fx] play " + name); }
+        public void Play(bool children) => Play();
+        public void Stop() { if (isPlaying) Debug.Log("[fx] stop " + name); isPlaying = false; }
+        public void Stop(bool children) => Stop();
         public void Clear() { }
-        public void Pause() { isPlaying = false; }
+        public void Pause() { if (isPlaying) Debug.Log("[fx] pause " + name); isPlaying = false; }
     }
     public class ParticleSystemRenderer : Renderer { }
 }

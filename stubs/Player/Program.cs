@@ -165,7 +165,7 @@ public static class Player
     }
 
     /// <summary>Each shown canvas in draw order, and under it its active objects with their text,
-    /// sprite and whether a button is interactable.</summary>
+    /// sprite and whether a button is interactable; then the world's bodies and colliders.</summary>
     public static string Screen()
     {
         var sb = new StringBuilder();
@@ -177,13 +177,15 @@ public static class Player
             sb.AppendLine("[" + c.name + "]");
             foreach (Transform ch in c.transform) Describe(ch, 1, sb);
         }
-        var bodies = Engine.AllObjects().Where(g => g.activeInHierarchy && (g.GetComponent<Rigidbody>() != null || g.GetComponent<Rigidbody2D>() != null)).ToList();
+        var bodies = Engine.AllObjects().Where(g => g.activeInHierarchy && (g.GetComponent<Rigidbody>() != null || g.GetComponent<Rigidbody2D>() != null
+            || g.GetComponent<Collider>() != null || g.GetComponent<Collider2D>() != null)).ToList();
         if (bodies.Count > 0) sb.AppendLine("[world]");
         foreach (var g in bodies)
         {
             var rb = g.GetComponent<Rigidbody>();
-            var v = rb != null ? rb.velocity : (Vector3)g.GetComponent<Rigidbody2D>().velocity;
-            sb.AppendLine("  " + Path(g.transform) + " at " + g.transform.position + " moving " + v);
+            var rb2 = g.GetComponent<Rigidbody2D>();
+            var v = rb != null ? rb.velocity : rb2 != null ? (Vector3)rb2.velocity : Vector3.zero;
+            sb.AppendLine("  " + Path(g.transform) + " at " + g.transform.position + (rb != null || rb2 != null ? " moving " + v : ""));
         }
         return sb.ToString();
     }
