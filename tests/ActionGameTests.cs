@@ -3,13 +3,10 @@ using Xunit;
 
 public class ActionGameTests
 {
-    static string Game(int n) => "tap setplayerpanel/btn_next\nwait 1.2\n" +
-        $"tap selectgamepanel/scv_view/Viewport/Content/item(Clone)#{n - 1}\nwait 0.5\ntap loadingpanel/btn_next\nwait 1\n";
-
     [Fact]
     public void BallsAppearOverTimeATouchScoresAndTimeEndsTheCollecting()
     {
-        var output = Play.Run(Game(4) + "screen\ntouch game4/point_0/actor game4/point_ball/ball_random_move\nwait 0.5\nscreen\nwait 30\nscreen\n");
+        var output = Play.Run(Play.ToGame(4) + "screen\ntouch game4/point_0/actor game4/point_ball/ball_random_move\nwait 0.5\nscreen\nwait 30\nscreen\n");
         var screens = Play.Screens(output);
         Assert.Contains("game4/point_ball/ball_random_move(Clone) at", screens[0]);
         Assert.Contains("score_0\n    txt \"1\"\n  score_1\n    txt \"0\"", screens[1]);
@@ -19,7 +16,7 @@ public class ActionGameTests
     [Fact]
     public void AHitPlayerIsOutAndTheLastStandingEndsTheDodging()
     {
-        var output = Play.Run(Game(5) + "touch game5/point_ball/killmove/ball_killer game5/point_1/actor\nwait 1\nscreen\n");
+        var output = Play.Run(Play.ToGame(5) + "touch game5/point_ball/killmove/ball_killer game5/point_1/actor\nwait 1\nscreen\n");
         Assert.Contains("shot sfx_snowball_hit", output);
         var results = Play.LastScreen(output);
         Assert.Contains("txt_name \"P1\"\n      txt_score \"1\"\n      img_win", results);
@@ -31,7 +28,7 @@ public class ActionGameTests
     [Fact]
     public void WavesGrowWithTime()
     {
-        var screens = Play.Screens(Play.Run(Game(5) + "wait 1.9\nscreen\nwait 0.2\nscreen\nwait 26.9\nscreen\nwait 0.5\nscreen\n"));
+        var screens = Play.Screens(Play.Run(Play.ToGame(5) + "wait 1.9\nscreen\nwait 0.2\nscreen\nwait 26.9\nscreen\nwait 0.5\nscreen\n"));
         Assert.Equal(2, Killers(screens[1]) - Killers(screens[0]));
         Assert.Equal(4, Killers(screens[3]) - Killers(screens[2]));
     }
@@ -39,7 +36,7 @@ public class ActionGameTests
     [Fact]
     public void PressingNearTheBallPushesItAwayWeakerFartherAndReleaseStops()
     {
-        var output = Play.Run(Game(9) + "down 3 0\nwait 0.5\nscreen\nup 3 0\nwait 6\nscreen\ndown 1 0\nwait 0.5\nscreen\nup 1 0\nwait 20\nscreen\n");
+        var output = Play.Run(Play.ToGame(9) + "down 3 0\nwait 0.5\nscreen\nup 3 0\nwait 6\nscreen\ndown 1 0\nwait 0.5\nscreen\nup 1 0\nwait 20\nscreen\n");
         var screens = Play.Screens(output);
         Assert.Contains("ball_a at (0.0, 0.5, 0.0) moving (-2.7, 0.0, 0.0)", screens[0]);
         Assert.Contains("ball_a at (0.0, 0.5, 0.0) moving (-0.0, 0.0, 0.0)", screens[1]);

@@ -35,6 +35,10 @@ public static class Play
         }
     }
 
+    /// <summary>Commands that go from the lobby through game n's intro into its play.</summary>
+    public static string ToGame(int n) => "tap setplayerpanel/btn_next\nwait 1.2\n" +
+        $"tap selectgamepanel/scv_view/Viewport/Content/item(Clone)#{n - 1}\nwait 0.5\ntap loadingpanel/btn_next\nwait 1\n";
+
     /// <summary>The last screen the player printed.</summary>
     public static string LastScreen(string output) => Screens(output)[Screens(output).Length - 1];
 

@@ -4,15 +4,12 @@ using Xunit;
 
 public class TapGameTests
 {
-    static string Game(int n) => "tap setplayerpanel/btn_next\nwait 1.2\n" +
-        $"tap selectgamepanel/scv_view/Viewport/Content/item(Clone)#{n - 1}\nwait 0.5\ntap loadingpanel/btn_next\nwait 1\n";
-
     static string Taps(int seat, int n) => string.Concat(Enumerable.Repeat($"tap room1panel/click{seat}\n", n));
 
     [Fact]
     public void TapsHopForwardAndScoreAndCarsPutPlayersOutUntilTheLast()
     {
-        var output = Play.Run(Game(6) + Taps(0, 1) + "wait 0.5\n" + Taps(0, 1) + "wait 0.5\nscreen\n" +
+        var output = Play.Run(Play.ToGame(6) + Taps(0, 1) + "wait 0.5\n" + Taps(0, 1) + "wait 0.5\nscreen\n" +
             "touch game6/pool_car/car game6/point_1/actor\nwait 0.5\ntouch game6/pool_car/car game6/point_0/actor\nwait 1\nscreen\n");
         var screens = Play.Screens(output);
         Assert.Contains("game6/point_0/actor(Clone) at (-3.0, 0.5, 2.0)", screens[0]);
@@ -39,7 +36,7 @@ public class TapGameTests
     [Fact]
     public void TapsMoveTheRacerAndFastTapsShowTheFlame()
     {
-        var output = Play.Run(Game(7) + Taps(0, 5) + "wait 1\nscreen\n" + Taps(0, 22) + "wait 1\n");
+        var output = Play.Run(Play.ToGame(7) + Taps(0, 5) + "wait 1\nscreen\n" + Taps(0, 22) + "wait 1\n");
         Assert.Contains("game7/point_0/actor(Clone) at (-3.0, 0.5, 1.0)", Play.Screens(output)[0]);
         Assert.DoesNotContain("[fx] play flame", output.Substring(0, output.IndexOf("> screen")));
         Assert.Contains("[fx] play flame", output);
@@ -49,7 +46,7 @@ public class TapGameTests
     [Fact]
     public void TheFinishRanksByTimeAndTheResultsShowTimes()
     {
-        var output = Play.Run(Game(7) + "wait 2\ntouch game7/point_1/actor game7/finish\nwait 1.5\ntouch game7/point_0/actor game7/finish\nwait 2\nscreen\n");
+        var output = Play.Run(Play.ToGame(7) + "wait 2\ntouch game7/point_1/actor game7/finish\nwait 1.5\ntouch game7/point_0/actor game7/finish\nwait 2\nscreen\n");
         var results = Play.LastScreen(output);
         Assert.Contains("txt_name \"P2\"\n      txt_score \"2.93s\"\n      img_win", results);
         Assert.Contains("txt_name \"P1\"\n      txt_score \"4.45s\"\n      img_ball (image hidden)\n      img_punish", results);
@@ -59,7 +56,7 @@ public class TapGameTests
     public void TappingAPoppedHeadScoresForItsPlayerAndTimeEndsTheWhacking()
     {
         var taps = string.Concat(Enumerable.Range(0, 6).Select(i => $"tap game8/holes/{i}\n"));
-        var output = Play.Run(Game(8) + "wait 2\n" + taps + "wait 0.2\nscreen\nwait 35\nscreen\n");
+        var output = Play.Run(Play.ToGame(8) + "wait 2\n" + taps + "wait 0.2\nscreen\nwait 35\nscreen\n");
         var screens = Play.Screens(output);
         Assert.Contains("score_0\n    txt \"1\"\n  score_1\n    txt \"1\"", screens[0]);
         Assert.Contains("[overpanel]", screens[1]);

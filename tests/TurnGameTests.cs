@@ -2,15 +2,12 @@ using Xunit;
 
 public class TurnGameTests
 {
-    static string Game(int n) => "tap setplayerpanel/btn_next\nwait 1.2\n" +
-        $"tap selectgamepanel/scv_view/Viewport/Content/item(Clone)#{n - 1}\nwait 0.5\ntap loadingpanel/btn_next\nwait 1\n";
-
     const string DropBox = "down 0 0\nup 0 0\n";
 
     [Fact]
     public void ATapDropsTheSwingingBoxAndAStandingBoxScoresForItsPlayer()
     {
-        var output = Play.Run(Game(1) + "screen\n" + DropBox + "wait 2\nscreen\n");
+        var output = Play.Run(Play.ToGame(1) + "screen\n" + DropBox + "wait 2\nscreen\n");
         var screens = Play.Screens(output);
         Assert.Contains("game1/point_food/obj/box0", screens[0]);
         var after = screens[1];
@@ -23,7 +20,7 @@ public class TurnGameTests
     [Fact]
     public void ABoxOnTheGroundPutsItsPlayerOutAndAllOutEndsInResults()
     {
-        var output = Play.Run(Game(1) + DropBox + "wait 2\n" + DropBox + "wait 0.2\ntouch game1/obj/box2 game1/ground\nwait 2\nscreen\n" +
+        var output = Play.Run(Play.ToGame(1) + DropBox + "wait 2\n" + DropBox + "wait 0.2\ntouch game1/obj/box2 game1/ground\nwait 2\nscreen\n" +
             DropBox + "wait 2\n" + DropBox + "wait 0.2\ntouch game1/obj/box0#1 game1/ground\nwait 5\nscreen\n");
         var screens = Play.Screens(output);
         Assert.Contains("img_color #808080\n      img_head <ui_head1>", screens[0]);
@@ -39,7 +36,7 @@ public class TurnGameTests
     [Fact]
     public void AFlickIsCappedAndShownOnTheEnergyBar()
     {
-        var output = Play.Run(Game(2) + "wait 1\ndown 0 0\nmove 0 -0.05\nscreen\nmove 0 -3\nscreen\nup 0 -3\nscreen\n");
+        var output = Play.Run(Play.ToGame(2) + "wait 1\ndown 0 0\nmove 0 -0.05\nscreen\nmove 0 -3\nscreen\nup 0 -3\nscreen\n");
         var screens = Play.Screens(output);
         Assert.Contains("[shootpanel]\n  img_energy fill 0.50", screens[0]);
         Assert.Contains("[shootpanel]\n  img_energy\n", screens[1]);
@@ -50,7 +47,7 @@ public class TurnGameTests
     [Fact]
     public void PucksInTheZoneScoreAndTheFirstToTheTotalEndsTheGame()
     {
-        var output = Play.Run(Game(2) + "wait 1\n" + Flick + InZone + "wait 3\n" + Flick + "wait 3\n" + Flick + InZone + "wait 3\n" +
+        var output = Play.Run(Play.ToGame(2) + "wait 1\n" + Flick + InZone + "wait 3\n" + Flick + "wait 3\n" + Flick + InZone + "wait 3\n" +
             Flick + "wait 3\nscreen\n" + Flick + InZone + "wait 3\nscreen\n");
         var screens = Play.Screens(output);
         Assert.Contains("img_head <ui_head0>\n      txt_score \"2\"", screens[0]);
