@@ -1,0 +1,61 @@
+using System.Linq;
+using Xunit;
+
+public class ShopTests
+{
+    const string Shop = "tap menupanel/btn_shop\nwait 1\n";
+    static string Buy(int head) => $"tap shoppanel/scv_shop/view/content/item(Clone)#{head}/btn_buy\nwait 0.5\n";
+
+    [Fact]
+    public void AHeadIsBoughtWithEnoughCoinsAndCanThenBeSeated()
+    {
+        var output = Play.Run(Shop + Buy(4) + "tap paypanel/btn_pay\nwait 0.5\nscreen\nwait 1\ntap getpanel/btn_close_get\nwait 1\ntap shoppanel/btn_back\nwait 0.5\nscreen\n");
+        var screens = Play.Screens(output);
+        Assert.Contains("[getpanel]\n  img_select_head <ui_head4>", screens[0]);
+        Assert.Contains("img_head <ui_head4>\n          img_paid", screens[0]);
+        Assert.Contains("txt_coin \"50\"", screens[1]);
+        Assert.Contains("      4 <ui_head4>\n        img_small <ui_head4>\n        drag <ui_head4>", screens[1]);
+    }
+
+    [Fact]
+    public void WithoutEnoughCoinsThePayButtonBuysNothing()
+    {
+        var screen = Play.LastScreen(Play.Run(Shop + Buy(8) + "tap paypanel/btn_pay\nwait 0.5\nscreen\n"));
+        Assert.Contains("btn_pay [button off]", screen);
+        Assert.DoesNotContain("[getpanel]", screen);
+        Assert.Contains("txt_coin \"100\"", screen);
+    }
+
+    [Fact]
+    public void EnoughVideosUnlockAVideoHead()
+    {
+        var video = "tap payvideopanel/btn_ad_head\nwait 1.1\n";
+        var output = Play.Run("tap setplayerpanel/heads/grp_heads/9/btn_head\nwait 0.5\n" + video + video + "screen\n" +
+            video + video + video + "screen\n");
+        var screens = Play.Screens(output);
+        Assert.Contains("txt_select_video \"2/5\"", screens[0]);
+        Assert.Contains("[getpanel]\n  img_select_head <ui_head9>", screens[1]);
+        Assert.DoesNotContain("[payvideopanel]", screens[1]);
+        Assert.Contains("      9 <ui_head9>\n        img_small <ui_head9>\n        drag <ui_head9>", screens[1]);
+    }
+
+    [Fact]
+    public void ATailAppearsOnItsHeadsActorInGamesThatUseTails()
+    {
+        var seat = "down setplayerpanel/heads/grp_heads/4/drag\nmove setplayerpanel/grp_playersshow/seat2\nup setplayerpanel/grp_playersshow/seat2\nwait 0.2\n";
+        var output = Play.Run(Shop + Buy(4) + "tap paypanel/btn_pay\nwait 1\ntap getpanel/btn_close_get\nwait 1\ntap shoppanel/btn_back\nwait 0.5\n" +
+            seat + "wait 1\n" + Play.ToGame(4));
+        Assert.Contains("\n4 fx_tail1\n", output);
+        Assert.Contains("\n0 \n", output);
+    }
+
+    [Fact]
+    public void AVideoPaysItsBonusAndGoingBackToTheListShowsAnInterstitial()
+    {
+        var output = Play.Run(Play.ToGame(4) + "wait 31\ntap rewardpanel/btn_ad_outcome\nwait 0.5\nscreen\n" +
+            "wait 1\ntap getcoinpanel/btn_back\nwait 1\ntap overpanel/btn_next\nwait 1\ntap punishpanel/btn_gamelist\nwait 0.5\n");
+        Assert.Contains("[ad] show reward video", output);
+        Assert.Contains("[getcoinpanel]\n  txt_reward_value \"+40\"\n  txt_coin \"140\"", Play.LastScreen(output));
+        Assert.Contains("[ad] show interstitial", output.Substring(output.LastIndexOf("btn_gamelist")));
+    }
+}
