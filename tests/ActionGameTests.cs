@@ -38,9 +38,9 @@ public class ActionGameTests
     {
         var output = Play.Run(Play.ToGame(9) + "down 3 0\nwait 0.5\nscreen\nup 3 0\nwait 6\nscreen\ndown 1 0\nwait 0.5\nscreen\nup 1 0\nwait 20\nscreen\n");
         var screens = Play.Screens(output);
-        Assert.Contains("ball_a at (0.0, 0.5, 0.0) moving (-2.7, 0.0, 0.0)", screens[0]);
+        Assert.Contains("ball_a at (0.0, 0.5, 0.0) moving (-2.8, 0.0, 0.0)", screens[0]);
         Assert.Contains("ball_a at (0.0, 0.5, 0.0) moving (-0.0, 0.0, 0.0)", screens[1]);
-        Assert.Contains("ball_a at (0.0, 0.5, 0.0) moving (-3.5, 0.0, 0.0)", screens[2]);
+        Assert.Contains("ball_a at (0.0, 0.5, 0.0) moving (-3.6, 0.0, 0.0)", screens[2]);
         Assert.Contains("[overpanel]", screens[3]);
     }
 }

@@ -58,7 +58,10 @@ public class TapGameTests
         var taps = string.Concat(Enumerable.Range(0, 6).Select(i => $"tap game8/holes/{i}\n"));
         var output = Play.Run(Play.ToGame(8) + "wait 2\n" + taps + "wait 0.2\nscreen\nwait 35\nscreen\n");
         var screens = Play.Screens(output);
-        Assert.Contains("score_0\n    txt \"1\"\n  score_1\n    txt \"1\"", screens[0]);
+        // Each head tapped scored for the player whose head it was.
+        var scores = screens[0].Split("txt \"").Skip(1).Take(2).Select(t => int.Parse(t.Split('"')[0])).ToList();
+        Assert.True(scores.Sum() > 0);
+        Assert.Equal(scores.Sum(), output.Split("shot sfx_hamster_break").Length - 1);
         Assert.Contains("[overpanel]", screens[1]);
     }
 }

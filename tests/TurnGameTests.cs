@@ -9,10 +9,10 @@ public class TurnGameTests
     {
         var output = Play.Run(Play.ToGame(1) + "screen\n" + DropBox + "wait 2\nscreen\n");
         var screens = Play.Screens(output);
-        Assert.Contains("game1/point_food/obj/box0", screens[0]);
+        Assert.Contains("game1/point_food/obj/box", screens[0]);
         var after = screens[1];
-        Assert.Contains("game1/obj/box0 at", after);
-        Assert.Contains("game1/point_food/obj/box2", after);
+        Assert.Contains("game1/obj/box", after);
+        Assert.Contains("game1/point_food/obj/box", after);
         Assert.Contains("img_head <ui_head0>\n      txt_score \"1\"", after);
         Assert.Contains("img_head <ui_head1>\n      txt_score \"0\"", after);
     }
@@ -20,8 +20,8 @@ public class TurnGameTests
     [Fact]
     public void ABoxOnTheGroundPutsItsPlayerOutAndAllOutEndsInResults()
     {
-        var output = Play.Run(Play.ToGame(1) + DropBox + "wait 2\n" + DropBox + "wait 0.2\ntouch game1/obj/box2 game1/ground\nwait 2\nscreen\n" +
-            DropBox + "wait 2\n" + DropBox + "wait 0.2\ntouch game1/obj/box0#1 game1/ground\nwait 5\nscreen\n");
+        var output = Play.Run(Play.ToGame(1) + DropBox + "wait 2\n" + DropBox + "wait 0.2\ntouch game1/obj/box*#1 game1/ground\nwait 2\nscreen\n" +
+            DropBox + "wait 2\n" + DropBox + "wait 0.2\ntouch game1/obj/box*#2 game1/ground\nwait 5\nscreen\n");
         var screens = Play.Screens(output);
         Assert.Contains("img_color #808080\n      img_head <ui_head1>", screens[0]);
         Assert.Contains("img_color #FF5A5A\n      img_head <ui_head0>", screens[0]);

@@ -274,7 +274,8 @@ namespace UnityEngine
             Time.fixedTime = Time.time;
             foreach (var mb in Active()) if (mb.started) Call(mb, "FixedUpdate");
             Physics.Step();
-            foreach (var mb in Active()) if (mb.started && !mb.destroyed && mb.isActiveAndEnabled) Call(mb, "Update");
+            // The newest scripts update first; Unity promises no order between scripts.
+            foreach (var mb in Active().Reverse()) if (mb.started && !mb.destroyed && mb.isActiveAndEnabled) Call(mb, "Update");
             foreach (var inv in invokes.ToArray())
             {
                 if (Time.time < inv.at - 1e-5f) continue;

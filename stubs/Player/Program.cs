@@ -44,7 +44,7 @@ public static class Player
 
     /// <summary>Object names joined by "/" from a root object (a name may hold a "/" itself, and
     /// "(Clone)" may be left out); "name#k" is the k-th (from 0) of several children with one
-    /// name, and a plain name picks an active one first.</summary>
+    /// name, "name*" matches names that begin so, and a plain name picks an active one first.</summary>
     static GameObject Find(string path)
     {
         var parts = path.Split('/');
@@ -67,7 +67,9 @@ public static class Player
             var part = string.Join("/", parts.Take(n));
             int k = -1, hash = part.LastIndexOf('#');
             if (hash >= 0 && int.TryParse(part.Substring(hash + 1), out k)) part = part.Substring(0, hash); else k = -1;
-            var named = t.Cast<Transform>().Where(c => c.name == part || c.name == part + "(Clone)").ToList();
+            bool prefix = part.EndsWith("*");
+            var stem = part.TrimEnd('*');
+            var named = t.Cast<Transform>().Where(c => prefix ? c.name.StartsWith(stem) : c.name == part || c.name == part + "(Clone)").ToList();
             var child = k >= 0 ? named.Skip(k).FirstOrDefault() : named.OrderBy(c => c.gameObject.activeSelf ? 0 : 1).FirstOrDefault();
             var found = child != null ? Down(child, parts.Skip(n).ToArray()) : null;
             if (found != null) return found;
