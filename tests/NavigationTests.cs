@@ -30,6 +30,6 @@ public class NavigationTests
             "wait 1\ntap paypanel/btn_cancel\nwait 1\ntap shoppanel/scv_shop/view/content/item(Clone)#8/btn_buy\nscreen\n");
         var screens = Play.Screens(output);
         Assert.Contains("btn_pay [button]", screens[0]);
-        Assert.Contains("btn_pay [button off]", screens[1]);
+        Assert.Contains("btn_pay #C7C7C7 [button off]", screens[1]);
     }
 }

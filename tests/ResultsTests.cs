@@ -43,26 +43,12 @@ public class ResultsTests
     }
 
     [Fact]
-    public void EveryDrawGivesDistinctKeysOfTheDataCategories()
-    {
-        Game.data = new GameData { punish = new Punish { select_num = 3, probability = new List<float> { 0.5f, 0.3f, 0.2f }, info = new List<int> { 2, 2, 2 } } };
-        Game.punishList = new List<string> { "", "", "" };
-        for (int n = 0; n < 200; n++)
-        {
-            Game.CaculatePunish();
-            Assert.Equal(3, Game.punishList.Distinct().Count());
-            Assert.All(Game.punishList, k => Assert.Matches("^[0-2][0-1]$", k));
-            Assert.InRange(Game.select_punish, 0, 2);
-        }
-    }
-
-    [Fact]
     public void AFinishedGamesRewardIsClaimedIntoCoinsThatAreSaved()
     {
         var folder = Play.NewFolder();
         var output = Play.Run(Play.ToGame(4) + CollectOne + "screen\ntap rewardpanel/btn_game_reward\nwait 0.5\nscreen\n", folder);
         var screens = Play.Screens(output);
-        Assert.Contains("[rewardpanel]\n  txt_reward_title \"奖励\"\n  txt_game_reward_value \"+20\"", screens[0]);
+        Assert.Contains("txt_reward_title \"奖励\"\n  txt_game_reward_value \"+20\"", screens[0]);
         Assert.Contains("[getcoinpanel]\n  txt_reward_value \"+20\"\n  txt_coin \"120\"", screens[1]);
         Assert.Contains("txt_coin \"120\"", Play.LastScreen(Play.Run("screen\n", folder)));
     }

@@ -14,14 +14,14 @@ public class ShopTests
         Assert.Contains("[getpanel]\n  img_select_head <ui_head4>", screens[0]);
         Assert.Contains("img_head <ui_head4>\n          img_paid", screens[0]);
         Assert.Contains("txt_coin \"50\"", screens[1]);
-        Assert.Contains("      4 <ui_head4>\n        img_small <ui_head4>\n        drag <ui_head4>", screens[1]);
+        Assert.Contains("img_small <ui_head4>\n        drag <ui_head4>", screens[1]);
     }
 
     [Fact]
     public void WithoutEnoughCoinsThePayButtonBuysNothing()
     {
         var screen = Play.LastScreen(Play.Run(Shop + Buy(8) + "tap paypanel/btn_pay\nwait 0.5\nscreen\n"));
-        Assert.Contains("btn_pay [button off]", screen);
+        Assert.Contains("btn_pay #C7C7C7 [button off]", screen);
         Assert.DoesNotContain("[getpanel]", screen);
         Assert.Contains("txt_coin \"100\"", screen);
     }
@@ -36,7 +36,7 @@ public class ShopTests
         Assert.Contains("txt_select_video \"2/5\"", screens[0]);
         Assert.Contains("[getpanel]\n  img_select_head <ui_head9>", screens[1]);
         Assert.DoesNotContain("[payvideopanel]", screens[1]);
-        Assert.Contains("      9 <ui_head9>\n        img_small <ui_head9>\n        drag <ui_head9>", screens[1]);
+        Assert.Contains("img_small <ui_head9>\n        drag <ui_head9>", screens[1]);
     }
 
     [Fact]

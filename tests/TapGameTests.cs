@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
+[Collection("game statics")]
 public class TapGameTests
 {
     static string Taps(int seat, int n) => string.Concat(Enumerable.Repeat($"tap room1panel/click{seat}\n", n));

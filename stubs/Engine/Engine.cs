@@ -67,7 +67,6 @@ namespace UnityEngine
         public static void Reset()
         {
             roots.Clear(); live.Clear(); doomed.Clear(); invokes.Clear(); routines.Clear(); Errors.Clear();
-            OnFrame = null;
             Time.time = Time.deltaTime = Time.fixedTime = 0; Time.frameCount = 0;
             Input.Reset();
             LeanTween.Clear();

@@ -76,7 +76,11 @@ namespace UnityEngine.Rendering.PostProcessing
     {
         public T value;
         public bool overrideState;
-        public void Override(T x) { overrideState = true; value = x; }
+        public void Override(T x)
+        {
+            if (x is bool on && !Equals(value, x)) Debug.Log("[post] effect " + (on ? "on" : "off"));
+            overrideState = true; value = x;
+        }
         public static implicit operator T(ParameterOverride<T> p) => p.value;
     }
     [Serializable] public sealed class FloatParameter : ParameterOverride<float> { }

@@ -215,6 +215,9 @@ public static class Player
         if (spine != null && spine.skeletonDataAsset != null) parts.Append(" spine <" + spine.skeletonDataAsset.name + ">");
         var btn = go.GetComponent<Button>();
         if (btn != null) parts.Append(btn.IsInteractable() && btn.enabled ? " [button]" : " [button off]");
+        float z = t.localEulerAngles.z, s = t.localScale.x;
+        if (Mathf.Abs(z) > 0.05f && Mathf.Abs(z - 360) > 0.05f) parts.Append(" rot " + z.ToString("0.0", CultureInfo.InvariantCulture));
+        if (Mathf.Abs(s - 1) > 0.005f) parts.Append(" scale " + s.ToString("0.00", CultureInfo.InvariantCulture));
         sb.AppendLine(parts.ToString());
         foreach (Transform ch in t) Describe(ch, depth + 1, sb);
     }
