@@ -27,7 +27,8 @@ public class OverPanel : HudBase
 
     public override void Show()
     {
-        // Rows are filled before the group's own marks, so its loser mark wins over a tie for the top.
+        // Rows are filled before the group's own marks, so its loser mark wins over a tie for the
+        // top.
         for (int i = 0; i < C.config.total_player; i++)
         {
             ItemEndScore item = itemList[i];
