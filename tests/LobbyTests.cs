@@ -8,9 +8,9 @@ public class LobbyTests
     public void AnOwnedHeadDraggedOntoASeatSeatsThatPlayerAndTheCloseButtonRemovesOne()
     {
         var output = Play.Run(
-            "down setplayerpanel/heads/grp_heads/2/drag\nmove " + Seats + "seat2\nup " + Seats + "seat2\nwait 0.2\n" +
+            Play.Seat(2, 2) +
             // Head 2 is seated now: a second drag of it seats nobody.
-            "down setplayerpanel/heads/grp_heads/2/drag\nmove " + Seats + "seat3\nup " + Seats + "seat3\nwait 0.2\n" +
+            Play.Seat(2, 3) +
             "tap " + Seats + "seat0/img_head\nwait 0.2\ntap " + Seats + "seat0/btn_closeplayer\nwait 0.2\nscreen\n");
         var screen = Play.LastScreen(output);
         Assert.Contains("seat2 #FFC83D\n      img_head <ui_head2>", screen);
@@ -56,7 +56,7 @@ public class LobbyTests
         var sameSide = Play.Run("tap setplayerpanel/btn_next\nwait 1.2\ntap selectgame/games/grp_games/game(Clone)#2\nwait 0.3\nscreen\n");
         Assert.Contains("txt_tipwords \"两人游戏需要分在两边\"", Play.LastScreen(sameSide));
 
-        var three = Play.Run("down setplayerpanel/heads/grp_heads/2/drag\nmove " + Seats + "seat2\nup " + Seats + "seat2\nwait 0.2\n" +
+        var three = Play.Run(Play.Seat(2, 2) +
                              "tap setplayerpanel/btn_next\nwait 1.2\ntap selectgame/games/grp_games/game(Clone)#2\nwait 0.3\nscreen\n");
         Assert.Contains("txt_tipwords \"分队游戏需要偶数玩家\"", Play.LastScreen(three));
     }

@@ -39,6 +39,10 @@ public static class Play
     public static string ToGame(int n) => "tap setplayerpanel/btn_next\nwait 1.2\n" +
         $"tap selectgamepanel/scv_view/Viewport/Content/item(Clone)#{n - 1}\nwait 0.5\ntap loadingpanel/btn_next\nwait 1\n";
 
+    /// <summary>Commands that drag an owned head of the lobby's grid onto a seat.</summary>
+    public static string Seat(int head, int seat) =>
+        $"down setplayerpanel/heads/grp_heads/{head}/drag\nmove setplayerpanel/grp_playersshow/seat{seat}\nup setplayerpanel/grp_playersshow/seat{seat}\nwait 0.2\n";
+
     /// <summary>The last screen the player printed.</summary>
     public static string LastScreen(string output) => Screens(output)[Screens(output).Length - 1];
 

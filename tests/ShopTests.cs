@@ -42,7 +42,7 @@ public class ShopTests
     [Fact]
     public void ATailAppearsOnItsHeadsActorInGamesThatUseTails()
     {
-        var seat = "down setplayerpanel/heads/grp_heads/4/drag\nmove setplayerpanel/grp_playersshow/seat2\nup setplayerpanel/grp_playersshow/seat2\nwait 0.2\n";
+        var seat = Play.Seat(4, 2);
         var output = Play.Run(Shop + Buy(4) + "tap paypanel/btn_pay\nwait 1\ntap getpanel/btn_close_get\nwait 1\ntap shoppanel/btn_back\nwait 0.5\n" +
             seat + "wait 1\n" + Play.ToGame(4));
         Assert.Contains("\n4 fx_tail1\n", output);

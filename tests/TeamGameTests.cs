@@ -3,8 +3,8 @@ using Xunit;
 public class TeamGameTests
 {
     // Players on seats 0 and 2, then the team game from the list, past its intro.
-    const string ToFormation =
-        "down setplayerpanel/heads/grp_heads/2/drag\nmove setplayerpanel/grp_playersshow/seat2\nup setplayerpanel/grp_playersshow/seat2\nwait 0.2\n" +
+    static readonly string ToFormation =
+        Play.Seat(2, 2) +
         "tap setplayerpanel/grp_setplayer/row#1/btn_delete\nwait 0.2\ntap setplayerpanel/btn_next\nwait 1.2\n" +
         "tap selectgamepanel/scv_view/Viewport/Content/item(Clone)#2\nwait 0.5\ntap loadingpanel/btn_next\nwait 1\n";
 
