@@ -83,13 +83,6 @@ namespace UnityEngine
         public override string ToString() => string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z);
     }
 
-    [Serializable]
-    public struct Vector4
-    {
-        public float x, y, z, w;
-        public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-    }
-
     /// <summary>Rotation kept as Euler angles in degrees, applied z, x, then y as Unity does.</summary>
     [Serializable]
     public struct Quaternion

@@ -290,13 +290,6 @@ namespace UnityEngine
         public Vector2 sizeDelta = new Vector2(100, 100);
         public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f);
         public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
-        public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
-    }
-
-    public struct Rect
-    {
-        public float x, y, width, height;
-        public Rect(float x, float y, float w, float h) { this.x = x; this.y = y; width = w; height = h; }
     }
 
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }

@@ -91,8 +91,6 @@ namespace UnityEngine
         protected override Vector3 Size => Vector3.one * radius * 2;
         protected override Vector3 Center => center;
     }
-    public class CapsuleCollider : Collider { public float radius = 0.5f, height = 2; }
-    public class MeshCollider : Collider { }
 
     public class Collider2D : Component
     {
@@ -102,8 +100,6 @@ namespace UnityEngine
         public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
     }
     public class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one, offset; }
-    public class CircleCollider2D : Collider2D { public float radius = 0.5f; }
-    public class PolygonCollider2D : Collider2D { }
 
     public struct ContactPoint { public Vector3 point, normal; }
     public struct ContactPoint2D { public Vector2 point, normal; }

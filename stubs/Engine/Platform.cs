@@ -179,8 +179,6 @@ namespace UnityEngine
 
     public enum KeyCode { None, Space, Return, Escape, Backspace, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9, UpArrow, DownArrow, LeftArrow, RightArrow, F1, F2, F3, F4, Mouse0 }
 
-    public struct Touch { public Vector2 position; public int fingerId; }
-
     /// <summary>Input as the player reports it: mouse button 0, its position, and keys that go down
     /// for one frame.</summary>
     public static class Input
@@ -189,9 +187,6 @@ namespace UnityEngine
         static bool held, downFrame, upFrame;
         static int downAt = -1, upAt = -1;
         static readonly Dictionary<KeyCode, int> keys = new Dictionary<KeyCode, int>();
-        public static int touchCount => 0;
-        public static Touch GetTouch(int i) => new Touch();
-        public static bool touchSupported => false;
 
         internal static void Reset() { held = false; downAt = upAt = -1; keys.Clear(); mousePosition = Vector3.zero; }
         /// <summary>Set by the player: mouse button 0 goes down or up at the next frame.</summary>
@@ -213,11 +208,8 @@ namespace UnityEngine
         public static float GetAxis(string a) => 0;
     }
 
-    public enum RuntimePlatform { WindowsEditor, Android, IPhonePlayer, LinuxPlayer }
-
     public static class Application
     {
-        public static RuntimePlatform platform => RuntimePlatform.WindowsEditor;
         public static bool isEditor => true;
         public static bool isPlaying => true;
         public static int targetFrameRate = 60;

@@ -6,10 +6,8 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     public class Texture : Object { }
-    public class Texture2D : Texture { }
     public class Sprite : Object { }
     public class Mesh : Object { public Vector3[] vertices = new Vector3[0]; }
-    public class Shader : Object { public static Shader Find(string n) => new Shader { name = n }; }
     public class Material : Object
     {
         public Color color = Color.white;
@@ -54,10 +52,7 @@ namespace UnityEngine
         public bool flipX, flipY;
     }
     public class MeshFilter : Component { public Mesh mesh, sharedMesh; }
-    public class TrailRenderer : Renderer { public float time = 1; public void Clear() { } }
-    public class LineRenderer : Renderer { }
 
-    public enum CameraClearFlags { Skybox, SolidColor, Depth, Nothing }
     public class Camera : Behaviour
     {
         public float fieldOfView = 60, orthographicSize = 5, depth;
@@ -121,11 +116,6 @@ namespace UnityEngine
         public void SetBool(string n, bool v) { }
         public void SetFloat(string n, float v) { }
         public void SetInteger(string n, int v) { }
-    }
-    public class Animation : Behaviour
-    {
-        public bool Play() => true;
-        public bool Play(string n) { Debug.Log("[anim] " + name + " " + n); return true; }
     }
 
     public class ParticleSystem : Component

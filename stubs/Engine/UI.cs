@@ -163,13 +163,11 @@ namespace UnityEngine.UI
         public Material material;
         public void SetNativeSize() { }
     }
-    public class RawImage : MaskableGraphic { public Texture texture; }
 
     public class Text : MaskableGraphic
     {
         public string text = "";
         public int fontSize = 14;
-        public TextAnchor alignment;
         public void SetLayoutDirty() { }
     }
 
@@ -215,14 +213,6 @@ namespace UnityEngine.UI
             onClick.Invoke();
             return true;
         }
-    }
-
-    public class Toggle : Selectable
-    {
-        public class ToggleEvent : UnityEvent<bool> { }
-        public ToggleEvent onValueChanged = new ToggleEvent();
-        bool on;
-        public bool isOn { get { return on; } set { if (on != value) { on = value; onValueChanged.Invoke(value); } } }
     }
 
     public class InputField : Selectable
@@ -273,9 +263,4 @@ namespace UnityEngine.UI
         public void ClearOptions() { options.Clear(); v = 0; }
         public void RefreshShownValue() { if (captionText != null && v < options.Count) captionText.text = options[v].text; }
     }
-}
-
-namespace UnityEngine
-{
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 }
