@@ -24,12 +24,10 @@ public class ItemResualt : MonoBehaviour
         this.index = index;
         img_head = transform.Find("img_head").GetComponent<Image>();
         tmp_score = transform.Find("txt_score").GetComponent<Text>();
-        // img_win is used both as a transform and, via img_color_win, as an image. Both refer to
-        // the same node.
         img_win = transform.Find("img_win");
         obj_punish = transform.Find("img_punish").gameObject;
         img_color = transform.Find("img_color").GetComponent<Image>();
-        img_color_win = transform.Find("img_win").GetComponent<Image>();
+        img_color_win = transform.Find("img_color_win").GetComponent<Image>();
     }
 
     public void Show(PlayerModel p)

@@ -17,6 +17,8 @@ public class ResultsTests
         var results = Play.LastScreen(Play.Run(Play.ToGame(4) + CollectOne + "screen\n"));
         Assert.Contains("img_head <ui_head0>\n      txt_name \"P1\"\n      txt_score \"1\"\n      img_win", results);
         Assert.Contains("img_head <ui_head1>\n      txt_name \"P2\"\n      txt_score \"0\"\n      img_ball (image hidden)\n      img_punish", results);
+        // The empty seats' rows show no winner colour.
+        Assert.All(results.Split("item(Clone)").Skip(3), r => Assert.DoesNotContain("img_color_win", r));
     }
 
     [Fact]
@@ -26,6 +28,7 @@ public class ResultsTests
         var rows = results.Split("item(Clone)").Skip(1).Take(2).ToList();
         Assert.All(rows, r => Assert.Contains("img_punish", r));
         Assert.All(rows, r => Assert.DoesNotContain("img_win\n", r));
+        Assert.All(rows, r => Assert.DoesNotContain("img_color_win", r));
     }
 
     [Fact]

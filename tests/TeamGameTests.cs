@@ -44,6 +44,7 @@ public class TeamGameTests
         Assert.Contains("[over3panel]\n  img_win0\n", results);
         Assert.Contains("txt_name \"P1\"\n      txt_score \"2\"", results);
         Assert.Contains("txt_name \"P3\"\n      txt_score \"1\"", results);
+        Assert.DoesNotContain("img_punish", results);
     }
 
     [Fact]
