@@ -16,6 +16,7 @@ public class ItemGame : MonoBehaviour
         img_icon.sprite = GRes.Load<Sprite>($"{C.path_game_icon}{data.index}");
         idx = data.index;
         txtName.text = GLocal.Get($"game{idx}");
+        GMsg.Add(C.msg_relocal, Refresh);
         this.BindClick(() =>
         {
             GameFlow.Go(data.index);

@@ -35,8 +35,14 @@ public class SettingsTests
     [Fact]
     public void ALanguageChangesEveryBoundTextImageAndTheLogo()
     {
-        var output = Play.Run(Settings + "tap settingspanel/btn_language\ntap settingspanel/grp_select_language/content/btn_select_tc\nwait 0.2\nscreen\n");
-        var screen = Play.LastScreen(output);
+        // The game list is opened once in zh before the switch.
+        var output = Play.Run("tap setplayerpanel/btn_next\nwait 1.2\ntap selectgame/btn_back\nwait 1.2\n" +
+            Settings + "tap settingspanel/btn_language\nscreen\ntap settingspanel/grp_select_language/content/btn_select_tc\nwait 0.2\nscreen\n" +
+            "tap settingspanel/btn_back\nwait 1\ntap setplayerpanel/btn_next\nwait 1.2\nscreen\n");
+        var screens = Play.Screens(output);
+        Assert.Contains("txt_zh \"简体中文\"\n      btn_select_tc [button]\n        txt_tc \"繁體中文\"\n      btn_select_en [button]\n        txt_en \"English\"", screens[0]);
+        Assert.Contains("img_icon <game1>\n          txt_name \"疊箱子\"", screens[2]);
+        var screen = screens[1];
         Assert.Contains("txt_select_title \"選擇角色\"", screen);
         Assert.Contains("tmp_select_tip \"把頭像拖到座位上\"", screen);
         Assert.Contains("img_title <tc_title>", screen);
