@@ -26,12 +26,12 @@ public class GEvent
         dict.Add("backstateroot", GameFlow.BackStateRoot);
         dict.Add("random", delegate ()
         {
-            GameFlow.Go(UnityEngine.Random.Range(0, Game.data.states.Count), 0);
+            GameFlow.Go(UnityEngine.Random.Range(1, Game.data.states.Count), 0);
         });
         dict.Add("pay", delegate ()
         {
             GData.BuyShop();
-            GHud.Close("paypanel");
+            GameFlow.Back();
             GHud.Show("getpanel");
         });
 
@@ -39,13 +39,13 @@ public class GEvent
         dict.Add("payfree", delegate ()
         {
             GData.BuyShopFree();
-            GHud.Close("payvideopanel");
+            GameFlow.Back();
             GHud.Show("getpanel");
         });
 
         dict.Add("cancel", delegate ()
         {
-            GHud.Close("paypanel");
+            GameFlow.Back();
         });
         dict.Add("close_get", delegate ()
         {

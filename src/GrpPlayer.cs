@@ -47,6 +47,7 @@ public class GrpPlayer : GrpBase
             // As in Show, each row's own player decides whether it refreshes.
             PlayerModel pd = GData.data.players[i];
             ItemSetPlayer item = items[i];
+            item.gameObject.SetActive(pd.active);
             if(pd.active)
             {
                 item.Refresh();

@@ -39,7 +39,7 @@ public class ItemShop : MonoBehaviour
             {
                 Debug.Log("buy card : " + data.name);
                 GData.select_head = data.id;
-                GHud.Show("paypanel");
+                GameFlow.Push("pay");
             });
             txt_price.text = string.Format("{0}", data.coin);
         }

@@ -14,6 +14,8 @@ public class LobbyTests
             "tap " + Seats + "seat0/img_head\nwait 0.2\ntap " + Seats + "seat0/btn_closeplayer\nwait 0.2\nscreen\n");
         var screen = Play.LastScreen(output);
         Assert.Contains("seat2 #FFC83D\n      img_head <ui_head2>", screen);
+        // The new seat's name row shows at once.
+        Assert.Contains("img_head <ui_head2>\n      inp_name input \"P3\"", screen);
         Assert.Contains("seat3 #5ED66B\n      img_head (image hidden)", screen);
         Assert.Contains("seat0 #FF5A5A\n      img_head (image hidden)", screen);
         Assert.Contains("seat1 #4DA6FF\n      img_head <ui_head1>", screen);
@@ -23,8 +25,10 @@ public class LobbyTests
     public void ATypedNameIsSavedForItsPlayerAndDeleteRemovesThatPlayer()
     {
         var folder = Play.NewFolder();
-        Play.Run("tap setplayerpanel/grp_setplayer/row#0/btn_delete\nwait 0.2\n" +
-                 "type setplayerpanel/grp_setplayer/row#1/inp_name Mia\nwait 0.2\n", folder);
+        var first = Play.Run("tap setplayerpanel/grp_setplayer/row#0/btn_delete\nwait 0.2\n" +
+                 "type setplayerpanel/grp_setplayer/row#1/inp_name Mia\nwait 0.2\nscreen\n", folder);
+        // The deleted row hides at once.
+        Assert.DoesNotContain("inp_name input \"P1\"", Play.LastScreen(first));
         var screen = Play.LastScreen(Play.Run("screen\n", folder));
         Assert.Contains("seat0 #FF5A5A\n      img_head (image hidden)", screen);
         Assert.Contains("inp_name input \"Mia\"", screen);

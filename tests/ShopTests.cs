@@ -20,10 +20,16 @@ public class ShopTests
     [Fact]
     public void WithoutEnoughCoinsThePayButtonBuysNothing()
     {
-        var screen = Play.LastScreen(Play.Run(Shop + Buy(8) + "tap paypanel/btn_pay\nwait 0.5\nscreen\n"));
-        Assert.Contains("btn_pay #C7C7C7 [button off]", screen);
-        Assert.DoesNotContain("[getpanel]", screen);
-        Assert.Contains("txt_coin \"100\"", screen);
+        var screens = Play.Screens(Play.Run(Shop + Buy(8) + "tap paypanel/btn_pay\nwait 0.5\nscreen\n" +
+            "tap paypanel/btn_cancel\nwait 1\ntap shoppanel/btn_back\nwait 1\n" +
+            // The same panel from the lobby's grid: after a cancel, one back from the game list goes home.
+            "tap setplayerpanel/heads/grp_heads/4/btn_head\nwait 1\ntap paypanel/btn_cancel\nwait 1\n" +
+            "tap setplayerpanel/btn_next\nwait 1.2\ntap selectgame/btn_back\nwait 1.2\nscreen\n"));
+        Assert.Contains("btn_pay #C7C7C7 [button off]", screens[0]);
+        Assert.DoesNotContain("[getpanel]", screens[0]);
+        Assert.Contains("txt_coin \"100\"", screens[0]);
+        Assert.Contains("[setplayerpanel]", screens[1]);
+        Assert.DoesNotContain("[selectgame]", screens[1]);
     }
 
     [Fact]
