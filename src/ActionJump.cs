@@ -29,7 +29,7 @@ public class ActionJump : MonoBehaviour {
 		GSound.play("sfx_road_move", 1f);
 		posz+=1f;
 		LeanTween.moveLocalZ(this.gameObject,posz, 0.2f).onComplete=()=> {
-			pdata.score ++;
+			GData.UpdateScore(pdata, 1);
 		};
 		actor.AnimPlay("base.jump");
 	}

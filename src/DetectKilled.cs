@@ -10,6 +10,7 @@ public class DetectKilled : MonoBehaviour {
 			Actor a = other.GetComponent<Actor>();
 			// Score 0 marks this player as out; each player starts the dodge game with score 1.
 			a.pdata.score = 0;
+			GMsg.Invoke(C.msg_refresh_ui);
 			a.DeadGray();
             other.gameObject.SetActive(false);
 			GSound.play("sfx_snowball_hit", 1f);

@@ -188,8 +188,7 @@ public class HoleAi : MonoBehaviour
 
     void OnClickHole(int id)
     {
-        // A whacked head is only moved off-screen; selectHead keeps its player, so clicking the
-        // hole again before Clear scores again.
+        // A whacked head scores once: it goes back to the pool and the hole is empty, as in Clear.
         if(selectHead[id] != -1)
         {
             GMsg<int>.Invoke("addscore", selectHead[id]);
@@ -197,6 +196,9 @@ public class HoleAi : MonoBehaviour
             GFx.Play("pool_tap", tran.position);
             GSound.play("sfx_hamster_break");
             tran.position = Vector3.one * 1000;
+            tran.SetParent(holeList[id].transform.parent);
+            poolhead.Enqueue(tran);
+            selectHead[id] = -1;
         }
     }
 }

@@ -144,6 +144,7 @@ public class LogicDodgeBalls : MonoBehaviour {
 		for (int i=0; i<players.Count; i++) {
 			players[i].pdata.score = 1;
 		}
+		GMsg.Invoke(C.msg_refresh_ui);
 
 		// Number of players still alive, counted down by KillOne.
 		killer_count = players.Count;

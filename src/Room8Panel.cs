@@ -28,9 +28,8 @@ public class Room8Panel : HudBase
         for (int i = 0; i < C.config.total_player; i++)
         {
             int idx = GData.data.players[i].index;
-            // Visibility is keyed by player index. An index of -1 would fail the lookup before the
-            // check runs, so every slot needs a valid index.
-            objList[idx].SetActive(idx != -1);
+            // Visibility is keyed by player index and follows whether the player is seated.
+            objList[idx].SetActive(GData.data.players[i].active);
         }
     }
 

@@ -16,9 +16,13 @@ public class ActionGameTests
     [Fact]
     public void AHitPlayerIsOutAndTheLastStandingEndsTheDodging()
     {
-        var output = Play.Run(Play.ToGame(5) + "touch game5/point_ball/killmove/ball_killer game5/point_1/actor\nwait 1\nscreen\n");
+        const string Killer = "touch game5/point_ball/killmove/ball_killer game5/point_";
+        var output = Play.Run(Play.Seat(2, 2) + Play.ToGame(5) + Killer + "1/actor\nwait 0.5\nscreen\n" + Killer + "2/actor\nwait 1\nscreen\n");
         Assert.Contains("shot sfx_snowball_hit", output);
-        var results = Play.LastScreen(output);
+        var screens = Play.Screens(output);
+        // The hit player's score shows 0 while playing; the empty seat shows no score.
+        Assert.Contains("[room8panel]\n  score_0\n    txt \"1\"\n  score_1\n    txt \"0\"\n  score_2\n    txt \"1\"\n[", screens[0]);
+        var results = screens[1];
         Assert.Contains("txt_name \"P1\"\n      txt_score \"1\"\n      img_win", results);
         Assert.Contains("txt_name \"P2\"\n      txt_score \"0\"", results);
     }

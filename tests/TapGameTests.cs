@@ -15,6 +15,7 @@ public class TapGameTests
         var screens = Play.Screens(output);
         Assert.Contains("game6/point_0/actor(Clone) at (-3.0, 0.5, 2.0)", screens[0]);
         Assert.Contains("game6/point_1/actor(Clone) at (-1.0, 0.5, 0.0)", screens[0]);
+        Assert.Contains("p0\n      img_color #FF5A5A\n      img_head <ui_head0>\n      txt_score \"2\"", screens[0]);
         Assert.Contains("txt_name \"P1\"\n      txt_score \"2\"\n      img_win", screens[1]);
     }
 
@@ -56,13 +57,17 @@ public class TapGameTests
     [Fact]
     public void TappingAPoppedHeadScoresForItsPlayerAndTimeEndsTheWhacking()
     {
-        var taps = string.Concat(Enumerable.Range(0, 6).Select(i => $"tap game8/holes/{i}\n"));
+        // Each hole is tapped three times in a row.
+        var taps = string.Concat(Enumerable.Range(0, 18).Select(i => $"tap game8/holes/{i / 3}\n"));
         var output = Play.Run(Play.ToGame(8) + "wait 2\n" + taps + "wait 0.2\nscreen\nwait 35\nscreen\n");
         var screens = Play.Screens(output);
         // Each head tapped scored for the player whose head it was.
         var scores = screens[0].Split("txt \"").Skip(1).Take(2).Select(t => int.Parse(t.Split('"')[0])).ToList();
         Assert.True(scores.Sum() > 0);
         Assert.Equal(scores.Sum(), output.Split("shot sfx_hamster_break").Length - 1);
+        // A whacked head scores once: the second and third taps on its hole find it empty.
+        var tapped = output.Split("> tap game8/holes/").Skip(1).ToList();
+        Assert.All(Enumerable.Range(0, 18).Where(i => i % 3 > 0), i => Assert.DoesNotContain("sfx_hamster_break", tapped[i].Split("\n> ")[0]));
         Assert.Contains("[overpanel]", screens[1]);
     }
 }

@@ -36,12 +36,16 @@ public class TurnGameTests
     [Fact]
     public void AFlickIsCappedAndShownOnTheEnergyBar()
     {
-        var output = Play.Run(Play.ToGame(2) + "wait 1\ndown 0 0\nmove 0 -0.05\nscreen\nmove 0 -3\nscreen\nup 0 -3\nscreen\n");
+        var output = Play.Run(Play.ToGame(2) + "wait 1\ndown 0 0\nmove 0 -0.05\nscreen\nmove 0 -3\nscreen\nup 0 -3\nscreen\n" +
+            "touch " + Puck + " game2/wall_left\ntouch " + Puck + " game2/floor\n");
         var screens = Play.Screens(output);
         Assert.Contains("[shootpanel]\n  img_energy fill 0.50", screens[0]);
         Assert.Contains("[shootpanel]\n  img_energy\n", screens[1]);
         // The cap of 10 becomes a speed of 10/60 in the frame of the flick.
         Assert.Contains(Puck + " at (0.0, 0.0, 0.0) moving (0.0, 0.0, 0.2)", screens[2]);
+        // A wall plays the hit effect; the floor past the ice drops the puck.
+        Assert.Contains("game2/wall_left\n[fx] play fx\n", output);
+        Assert.Contains("game2/floor\n[sound] shot sfx_cup_drop\n", output);
     }
 
     [Fact]
