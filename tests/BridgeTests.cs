@@ -7,27 +7,28 @@ public class BridgeTests
 {
     static BridgeTests()
     {
-        GBridge.Init();
         ADCore.Init();
     }
 
-    [Fact]
-    public void EachRequestIsPrecededByAnInitUntilTheNativeSideAnswersInitSuccess()
-    {
-        ADCore.isInit = false;
-        ADCore.queue.Clear();
-        GMsg.Invoke("ad_video");
-        Assert.Equal(new[] { AdMsg.Init, AdMsg.ShowVideoAd }, ADCore.queue.ToArray());
-        ADCore.Update();
-        ADCore.Update();
-        Assert.Empty(ADCore.queue);
+    // The dodge game from the list, one player hit, then through the results back to the list.
+    const string Round = "tap selectgamepanel/scv_view/Viewport/Content/item(Clone)#4\nwait 0.5\ntap loadingpanel/btn_next\nwait 1\n" +
+        "touch game5/point_ball/killmove/ball_killer game5/point_1/actor\nwait 1\ntap rewardpanel/btn_game_reward\nwait 1\n" +
+        "tap getcoinpanel/btn_back\nwait 1\ntap overpanel/btn_next\nwait 1\ntap punishpanel/btn_gamelist\nwait 1\n";
 
-        GBridge.Call("init_success");
-        ADCore.Update();
-        Assert.True(ADCore.isInit);
-        GMsg.Invoke("ad_interstitial");
-        Assert.Equal(new[] { AdMsg.ShowInterstitialAd }, ADCore.queue.ToArray());
-        ADCore.queue.Clear();
+    static List<string> Sent(string output) =>
+        output.Split('\n').Where(l => l.StartsWith("[java]")).Select(l => l.Split("SendMsg(")[1].TrimEnd(')')).ToList();
+
+    [Fact]
+    public void EachRequestIsPrecededByAnInitUntilTheNativeSideAnswersInitSuccessAndRandomAdsKeepTheirCadence()
+    {
+        var output = Play.Run("tap setplayerpanel/btn_next\nwait 1.2\n" + Round + "send Bridge Call init_success\nwait 0.5\n" + Round + Round + Round);
+        var parts = output.Split("> tap selectgamepanel/");
+        Assert.Equal(new[] { "Init" }, Sent(parts[0]));
+        // The first game start asks for a video; the next ones wait out the gap.
+        Assert.Equal(new[] { "Init", "ShowVideoAd" }, Sent(parts[1]));
+        Assert.Empty(Sent(parts[2]));
+        Assert.Empty(Sent(parts[3]));
+        Assert.Equal(new[] { "ShowVideoAd" }, Sent(parts[4]));
     }
 
     [Fact]
