@@ -52,10 +52,6 @@ namespace UnityEngine
             t.localPosition = src.transform.localPosition;
             t.localRotation = src.transform.localRotation;
             t.localScale = src.transform.localScale;
-            if (src.transform is RectTransform sr && t is RectTransform tr)
-            {
-                tr.sizeDelta = sr.sizeDelta; tr.anchorMin = sr.anchorMin; tr.anchorMax = sr.anchorMax; tr.pivot = sr.pivot;
-            }
             map[src] = go; map[src.transform] = t;
             foreach (var c in src.components)
             {

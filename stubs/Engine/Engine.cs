@@ -11,12 +11,9 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time, deltaTime, unscaledDeltaTime, fixedTime;
+        public static float time, deltaTime;
         public static float fixedDeltaTime = 1f / 60f;
-        public static float timeScale = 1;
         public static int frameCount;
-        public static float realtimeSinceStartup => time;
-        public static float unscaledTime => time;
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -47,7 +44,7 @@ namespace UnityEngine
         /// <summary>Exceptions thrown by scripts; Unity logs them and goes on, and so does this.</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
 
-        class Invocation { public MonoBehaviour mb; public string method; public float at, rate; }
+        class Invocation { public MonoBehaviour mb; public string method; public float at; }
 
         public static IEnumerable<GameObject> Roots => roots.ToArray();
         public static IEnumerable<GameObject> AllObjects()
@@ -67,7 +64,7 @@ namespace UnityEngine
         public static void Reset()
         {
             roots.Clear(); live.Clear(); doomed.Clear(); invokes.Clear(); routines.Clear(); Errors.Clear();
-            Time.time = Time.deltaTime = Time.fixedTime = 0; Time.frameCount = 0;
+            Time.time = Time.deltaTime = 0; Time.frameCount = 0;
             Input.Reset();
             LeanTween.Clear();
             Tencent.GDT.AdLoader.Clear();
@@ -203,12 +200,8 @@ namespace UnityEngine
             else obj.destroyed = true;
         }
 
-        internal static void AddInvoke(MonoBehaviour mb, string method, float t, float rate)
-            => invokes.Add(new Invocation { mb = mb, method = method, at = Time.time + t, rate = rate });
-        internal static void CancelInvoke(MonoBehaviour mb, string method)
-            => invokes.RemoveAll(i => i.mb == (object)mb && (method == null || i.method == method));
-        internal static bool IsInvoking(MonoBehaviour mb, string method)
-            => invokes.Any(i => i.mb == (object)mb && i.method == method);
+        internal static void AddInvoke(MonoBehaviour mb, string method, float t)
+            => invokes.Add(new Invocation { mb = mb, method = method, at = Time.time + t });
 
         internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator e)
         {
@@ -218,9 +211,6 @@ namespace UnityEngine
             Step(co);
             return co;
         }
-        internal static void StopCoroutine(Coroutine c) { if (c != null) { c.done = true; routines.Remove(c); } }
-        internal static void StopCoroutine(IEnumerator e) { foreach (var c in routines.Where(r => r.stack.Contains(e)).ToArray()) StopCoroutine(c); }
-        internal static void StopAll(MonoBehaviour mb) { foreach (var c in routines.Where(r => r.owner == (object)mb).ToArray()) StopCoroutine(c); }
 
         static void Step(Coroutine co)
         {
@@ -262,7 +252,7 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.frameCount++;
-            Time.deltaTime = Time.unscaledDeltaTime = FrameTime;
+            Time.deltaTime = FrameTime;
             Time.time += FrameTime;
             // Scripts that come to life while others start also start before this frame's Update.
             for (bool more = true; more;)
@@ -270,7 +260,6 @@ namespace UnityEngine
                 more = false;
                 foreach (var mb in Active()) if (!mb.started && !mb.destroyed && mb.isActiveAndEnabled) { mb.started = true; more = true; Call(mb, "Start"); }
             }
-            Time.fixedTime = Time.time;
             foreach (var mb in Active()) if (mb.started) Call(mb, "FixedUpdate");
             Physics.Step();
             // The newest scripts update first; Unity promises no order between scripts.
@@ -278,8 +267,8 @@ namespace UnityEngine
             foreach (var inv in invokes.ToArray())
             {
                 if (Time.time < inv.at - 1e-5f) continue;
-                if (inv.mb.destroyed) { invokes.Remove(inv); continue; }
-                if (inv.rate > 0) inv.at += inv.rate; else invokes.Remove(inv);
+                invokes.Remove(inv);
+                if (inv.mb.destroyed) continue;
                 var mi = FindMethod(inv.mb.GetType(), inv.method, 0);
                 if (mi != null) Run(inv.mb, mi, null);
                 else Debug.LogError("Trying to Invoke method: " + inv.mb.GetType().Name + "." + inv.method + " couldn't be called.");

@@ -17,9 +17,7 @@ namespace UnityEngine
         public float sqrMagnitude => x * x + y * y;
         public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? new Vector2(x / m, y / m) : zero; } }
         public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
-        public static float Dot(Vector2 a, Vector2 b) => a.x * b.x + a.y * b.y;
         public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-        public static Vector2 ClampMagnitude(Vector2 v, float max) => v.magnitude > max ? v.normalized * max : v;
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
         public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
@@ -52,7 +50,6 @@ namespace UnityEngine
         public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
         public float sqrMagnitude => x * x + y * y + z * z;
         public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-        public void Normalize() { this = normalized; }
         public float this[int i]
         {
             get { return i == 0 ? x : i == 1 ? y : z; }
@@ -62,8 +59,6 @@ namespace UnityEngine
         public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
         public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-        public static Vector3 MoveTowards(Vector3 a, Vector3 b, float d) { var v = b - a; float m = v.magnitude; return m <= d || m == 0 ? b : a + v / m * d; }
-        public static Vector3 ClampMagnitude(Vector3 v, float max) => v.magnitude > max ? v.normalized * max : v;
         public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
         public static float Angle(Vector3 a, Vector3 b)
         {
@@ -133,11 +128,6 @@ namespace UnityEngine
             float m = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
             return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
         }
-        public static Quaternion AngleAxis(float angle, Vector3 axis)
-        {
-            axis = axis.normalized; double h = angle * Mathf.Deg2Rad / 2; float s = (float)Math.Sin(h);
-            return new Quaternion(axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos(h));
-        }
         public Quaternion Inverse() => new Quaternion(-x, -y, -z, w);
         public static Quaternion Inverse(Quaternion q) => q.Inverse();
 
@@ -161,11 +151,9 @@ namespace UnityEngine
         public float r, g, b, a;
         public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public static Color white => new Color(1, 1, 1, 1);
-        public static Color black => new Color(0, 0, 0, 1);
         public static Color red => new Color(1, 0, 0, 1);
         public static Color green => new Color(0, 1, 0, 1);
         public static Color gray => new Color(0.5f, 0.5f, 0.5f, 1);
-        public static Color clear => new Color(0, 0, 0, 0);
         public static Color Lerp(Color x, Color y, float t) { t = Mathf.Clamp01(t); return new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t); }
         public static Color operator *(Color c, float d) => new Color(c.r * d, c.g * d, c.b * d, c.a * d);
         public static bool operator ==(Color x, Color y) => Math.Abs(x.r - y.r) < 1e-5f && Math.Abs(x.g - y.g) < 1e-5f && Math.Abs(x.b - y.b) < 1e-5f && Math.Abs(x.a - y.a) < 1e-5f;
@@ -205,7 +193,6 @@ namespace UnityEngine
         public static implicit operator int(LayerMask m) => m.value;
         public static implicit operator LayerMask(int v) => new LayerMask { value = v };
         public static int NameToLayer(string name) => Array.IndexOf(Physics.LayerNames, name);
-        public static int GetMask(params string[] names) { int m = 0; foreach (var n in names) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; } return m; }
     }
 
     public static class Mathf
@@ -213,46 +200,29 @@ namespace UnityEngine
         public const float PI = (float)Math.PI;
         public const float Deg2Rad = PI / 180f;
         public const float Rad2Deg = 180f / PI;
-        public const float Infinity = float.PositiveInfinity;
         public static float Abs(float f) => Math.Abs(f);
         public static int Abs(int f) => Math.Abs(f);
         public static float Sin(float f) => (float)Math.Sin(f);
         public static float Cos(float f) => (float)Math.Cos(f);
-        public static float Atan(float f) => (float)Math.Atan(f);
         public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
         public static float Exp(float f) => (float)Math.Exp(f);
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
-        public static float Pow(float f, float p) => (float)Math.Pow(f, p);
         public static float Floor(float f) => (float)Math.Floor(f);
-        public static int FloorToInt(float f) => (int)Math.Floor(f);
-        public static float Ceil(float f) => (float)Math.Ceiling(f);
-        public static int CeilToInt(float f) => (int)Math.Ceiling(f);
         public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
-        public static int RoundToInt(float f) => (int)Math.Round(f, MidpointRounding.ToEven);
-        public static float Sign(float f) => f >= 0 ? 1 : -1;
-        public static float Min(float a, float b) => a < b ? a : b;
-        public static float Max(float a, float b) => a > b ? a : b;
-        public static int Min(int a, int b) => a < b ? a : b;
-        public static int Max(int a, int b) => a > b ? a : b;
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
         public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
         public static float Clamp01(float v) => Clamp(v, 0, 1);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
         public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0, length);
         public static float PingPong(float t, float length) { t = Repeat(t, length * 2); return length - Abs(t - length); }
-        public static float MoveTowards(float a, float b, float d) => Abs(b - a) <= d ? b : a + Sign(b - a) * d;
-        public static bool Approximately(float a, float b) => Abs(a - b) < 1e-6f * Max(1e-6f, Max(Abs(a), Abs(b))) * 8;
     }
 
     /// <summary>Seeded once, so a run repeats exactly when fed the same input.</summary>
     public static class Random
     {
         static System.Random rng = new System.Random(12345);
-        public static void InitState(int seed) { rng = new System.Random(seed); }
         public static float value => (float)rng.NextDouble();
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
         public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
-        public static Vector3 insideUnitSphere => new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f)).normalized * value;
-        public static Vector2 insideUnitCircle => new Vector2(Range(-1f, 1f), Range(-1f, 1f)).normalized * value;
     }
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
         internal bool destroyed;
         string _name = "";
         public virtual string name { get { return _name; } set { _name = value; } }
-        public int GetInstanceID() => id;
 
         static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
         public static bool operator ==(Object a, Object b)
@@ -42,9 +41,7 @@ namespace UnityEngine
         /// <summary>Destroyed at the end of the frame, as in Unity.</summary>
         public static void Destroy(Object obj) { if (obj) Engine.DestroyLater(obj, 0); }
         public static void Destroy(Object obj, float t) { if (obj) Engine.DestroyLater(obj, t); }
-        public static void DestroyImmediate(Object obj) { if (obj) Engine.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj) { }
-        public static T FindObjectOfType<T>() where T : Object => Engine.AllObjects().SelectMany(g => g.components).OfType<T>().FirstOrDefault();
     }
 
     public sealed class GameObject : Object
@@ -72,7 +69,6 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => active;
         public bool activeInHierarchy => inScene && !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public bool CompareTag(string t) => tag == t;
 
         public void SetActive(bool value)
         {
@@ -126,11 +122,7 @@ namespace UnityEngine
 
         public void SendMessage(string method) => Engine.Send(this, method, null, false);
         public void SendMessage(string method, object arg) => Engine.Send(this, method, arg, true);
-        public void SendMessage(string method, SendMessageOptions o) => Engine.Send(this, method, null, false);
-        public void SendMessage(string method, object arg, SendMessageOptions o) => Engine.Send(this, method, arg, true);
     }
-
-    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
     public class Component : Object
     {
@@ -139,10 +131,8 @@ namespace UnityEngine
         public Transform transform => go.transform;
         public override string name { get { return go.name; } set { go.name = value; } }
         public string tag { get { return go.tag; } set { go.tag = value; } }
-        public bool CompareTag(string t) => go.tag == t;
         public T GetComponent<T>() => go.GetComponent<T>();
         public Component GetComponent(Type t) => go.GetComponent(t);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>(bool inactive = false) => go.GetComponentInChildren<T>(inactive);
         public T[] GetComponentsInChildren<T>(bool inactive = false) => go.GetComponentsInChildren<T>(inactive);
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
@@ -170,17 +160,9 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started;
-        public void Invoke(string method, float time) => Engine.AddInvoke(this, method, time, -1);
-        public void InvokeRepeating(string method, float time, float rate) => Engine.AddInvoke(this, method, time, rate);
-        public void CancelInvoke() => Engine.CancelInvoke(this, null);
-        public void CancelInvoke(string method) => Engine.CancelInvoke(this, method);
-        public bool IsInvoking(string method) => Engine.IsInvoking(this, method);
+        public void Invoke(string method, float time) => Engine.AddInvoke(this, method, time);
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
         public Coroutine StartCoroutine(string method) => Engine.StartCoroutine(this, (IEnumerator)Engine.FindMethod(GetType(), method, 0).Invoke(this, null));
-        public void StopCoroutine(Coroutine c) => Engine.StopCoroutine(c);
-        public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutine(routine);
-        public void StopAllCoroutines() => Engine.StopAll(this);
-        public static void print(object o) => Debug.Log(o);
     }
 
     public class Transform : Component, IEnumerable
@@ -226,7 +208,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string n) => Find(n);
 
         public int GetSiblingIndex() => _parent != null ? _parent.children.IndexOf(this) : Engine.roots.IndexOf(go);
         public void SetSiblingIndex(int i)
@@ -236,8 +217,6 @@ namespace UnityEngine
             list.Remove(this);
             list.Insert(Mathf.Clamp(i, 0, list.Count), this);
         }
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
         public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t._parent) if (t == p) return true; return false; }
 
         public Vector3 localPosition { get { return lpos; } set { lpos = value; } }
@@ -267,39 +246,11 @@ namespace UnityEngine
             var v = rotation.Inverse() * (p - position); var s = lossyScale;
             return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
         }
-        public Vector3 TransformDirection(Vector3 d) => rotation * d;
-
-        public void Translate(Vector3 d) => Translate(d, Space.Self);
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);
-        public void Translate(Vector3 d, Space space) { position += space == Space.Self ? rotation * d : d; }
-        public void Rotate(Vector3 e) => Rotate(e, Space.Self);
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
-        public void Rotate(Vector3 e, Space space)
-        {
-            if (space == Space.Self) lrot = lrot * Quaternion.Euler(e);
-            else rotation = Quaternion.Euler(e) * rotation;
-        }
         public void LookAt(Transform t) => LookAt(t.position);
         public void LookAt(Vector3 p) { var d = p - position; if (d.sqrMagnitude > 0) rotation = Quaternion.LookRotation(d); }
     }
 
-    public enum Space { World, Self }
-
-    public class RectTransform : Transform
-    {
-        public Vector2 sizeDelta = new Vector2(100, 100);
-        public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f);
-        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
-    }
+    public class RectTransform : Transform { }
 
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string s) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string s) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { }
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-    [AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class CreateAssetMenuAttribute : Attribute { public string menuName, fileName; }
 }

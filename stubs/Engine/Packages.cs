@@ -19,16 +19,14 @@ namespace TMPro
 
 namespace Spine
 {
-    public class TrackEntry { public string Animation; public bool Loop; }
+    public class TrackEntry { }
     public class AnimationState
     {
         internal string owner;
-        public TrackEntry Current;
         public TrackEntry SetAnimation(int track, string name, bool loop)
         {
-            Current = new TrackEntry { Animation = name, Loop = loop };
             Debug.Log("[spine] " + owner + " " + name + (loop ? " (loop)" : ""));
-            return Current;
+            return new TrackEntry();
         }
     }
 }
@@ -64,10 +62,8 @@ namespace HedgehogTeam.EasyTouch
 
 namespace UnityEngine.U2D
 {
-    public class SpriteAtlas : Object
-    {
-        public Sprite GetSprite(string n) => new Sprite { name = n };
-    }
+    /// <summary>Only the namespace is used by the scripts.</summary>
+    internal class SpriteAtlas : Object { }
 }
 
 namespace UnityEngine.Rendering.PostProcessing
@@ -75,11 +71,10 @@ namespace UnityEngine.Rendering.PostProcessing
     public class ParameterOverride<T>
     {
         public T value;
-        public bool overrideState;
         public void Override(T x)
         {
             if (x is bool on && !Equals(value, x)) Debug.Log("[post] effect " + (on ? "on" : "off"));
-            overrideState = true; value = x;
+            value = x;
         }
         public static implicit operator T(ParameterOverride<T> p) => p.value;
     }
@@ -107,7 +102,6 @@ namespace UnityEngine.Rendering.PostProcessing
     }
     public class PostProcessVolume : MonoBehaviour
     {
-        public bool isGlobal = true;
         public float weight = 1;
         public PostProcessProfile profile = new PostProcessProfile();
     }

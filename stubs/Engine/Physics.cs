@@ -10,22 +10,16 @@ namespace UnityEngine
 {
     public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
     public enum ForceMode2D { Force, Impulse }
-    [Flags] public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
     [Flags] public enum RigidbodyConstraints2D { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezeRotation = 4, FreezePosition = 3, FreezeAll = 7 }
-    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
 
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
-        public float mass = 1, drag, angularDrag = 0.05f;
-        public bool isKinematic, useGravity = true, sleeping;
-        public RigidbodyConstraints constraints;
+        public float mass = 1, drag;
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
         public void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
         public void AddForce(Vector3 f, ForceMode mode)
         {
-            if (isKinematic) return;
-            sleeping = false;
             switch (mode)
             {
                 case ForceMode.Force: velocity += f * (Time.fixedDeltaTime / mass); break;
@@ -34,30 +28,21 @@ namespace UnityEngine
                 default: velocity += f; break;
             }
         }
-        public void AddTorque(Vector3 t) { angularVelocity += t * Time.fixedDeltaTime / mass; }
-        public void MovePosition(Vector3 p) { transform.position = p; }
-        public void Sleep() { sleeping = true; velocity = Vector3.zero; angularVelocity = Vector3.zero; }
-        public void WakeUp() { sleeping = false; }
-        public bool IsSleeping() => sleeping;
+        public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
+        public void WakeUp() { }
     }
 
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
         public float angularVelocity, mass = 1, gravityScale = 1, drag;
-        public bool isKinematic, simulated = true, sleeping;
         public RigidbodyConstraints2D constraints;
-        public RigidbodyType2D bodyType;
         public Vector2 position { get { return transform.position; } set { transform.position = value; } }
         public void AddForce(Vector2 f) => AddForce(f, ForceMode2D.Force);
         public void AddForce(Vector2 f, ForceMode2D mode)
         {
-            if (isKinematic || bodyType != RigidbodyType2D.Dynamic) return;
             velocity += mode == ForceMode2D.Force ? f * (Time.fixedDeltaTime / mass) : f / mass;
         }
-        public void Sleep() { sleeping = true; velocity = Vector2.zero; angularVelocity = 0; }
-        public void WakeUp() { sleeping = false; }
-        public bool IsSleeping() => sleeping;
     }
 
     public struct Bounds
@@ -66,7 +51,6 @@ namespace UnityEngine
         public Bounds(Vector3 c, Vector3 s) { center = c; size = s; }
         public Vector3 min => center - size / 2;
         public Vector3 max => center + size / 2;
-        public Vector3 extents => size / 2;
     }
 
     public class Collider : Component
@@ -102,7 +86,6 @@ namespace UnityEngine
     public class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one, offset; }
 
     public struct ContactPoint { public Vector3 point, normal; }
-    public struct ContactPoint2D { public Vector2 point, normal; }
 
     public class Collision
     {
@@ -110,7 +93,6 @@ namespace UnityEngine
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
         public Rigidbody rigidbody => collider.attachedRigidbody;
-        public Vector3 relativeVelocity;
         public ContactPoint[] contacts;
     }
     public class Collision2D
@@ -119,15 +101,12 @@ namespace UnityEngine
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
         public Rigidbody2D rigidbody => collider.attachedRigidbody;
-        public Vector2 relativeVelocity;
-        public ContactPoint2D[] contacts;
     }
 
     public struct Ray
     {
         public Vector3 origin, direction;
         public Ray(Vector3 o, Vector3 d) { origin = o; direction = d.normalized; }
-        public Vector3 GetPoint(float d) => origin + direction * d;
     }
     public struct RaycastHit
     {
@@ -192,8 +171,8 @@ namespace UnityEngine
             {
                 bool trigger = a2.isTrigger || b2.isTrigger;
                 string m = trigger ? (enter ? "OnTriggerEnter2D" : "OnTriggerExit2D") : (enter ? "OnCollisionEnter2D" : "OnCollisionExit2D");
-                Deliver(a, m, trigger ? (object)b2 : Coll2D(b2, a));
-                Deliver(b, m, trigger ? (object)a2 : Coll2D(a2, b));
+                Deliver(a, m, trigger ? (object)b2 : Coll2D(b2));
+                Deliver(b, m, trigger ? (object)a2 : Coll2D(a2));
                 return;
             }
             var a3 = a.GetComponent<Collider>(); var b3 = b.GetComponent<Collider>();
@@ -206,26 +185,14 @@ namespace UnityEngine
 
         static Collision Coll(Collider other, GameObject self)
         {
-            var rb = other.attachedRigidbody; var mine = self.GetComponentInParent<Rigidbody>();
             var point = (other.transform.position + self.transform.position) / 2;
             return new Collision
             {
                 collider = other,
-                relativeVelocity = (rb != null ? rb.velocity : Vector3.zero) - (mine != null ? mine.velocity : Vector3.zero),
                 contacts = new[] { new ContactPoint { point = point, normal = (self.transform.position - other.transform.position).normalized } }
             };
         }
-        static Collision2D Coll2D(Collider2D other, GameObject self)
-        {
-            var rb = other.attachedRigidbody; var mine = self.GetComponentInParent<Rigidbody2D>();
-            var point = (other.transform.position + self.transform.position) / 2;
-            return new Collision2D
-            {
-                collider = other,
-                relativeVelocity = (rb != null ? rb.velocity : Vector2.zero) - (mine != null ? mine.velocity : Vector2.zero),
-                contacts = new[] { new ContactPoint2D { point = point, normal = (self.transform.position - other.transform.position).normalized } }
-            };
-        }
+        static Collision2D Coll2D(Collider2D other) => new Collision2D { collider = other };
         static void Deliver(GameObject go, string method, object arg)
         {
             if (go.activeInHierarchy) Engine.Call(go, method, arg);

@@ -12,8 +12,6 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public enum LogType { Error, Assert, Warning, Log, Exception }
-
     public class Logger
     {
         public void Log(string tag, object message) => Debug.Write(tag + ": " + message);
@@ -27,12 +25,8 @@ namespace UnityEngine
         public static readonly Logger unityLogger = new Logger();
         internal static void Write(string s) => Output?.Invoke(s);
         public static void Log(object o) => Write("" + o);
-        public static void LogFormat(string f, params object[] a) => Write(string.Format(f, a));
         public static void LogWarning(object o) => Write("Warning: " + o);
         public static void LogError(object o) => Write("Error: " + o);
-        public static void LogException(Exception e) => Write("Exception: " + e);
-        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-        public static void DrawRay(Vector3 a, Vector3 b, Color c) { }
     }
 
     public static class PlayerPrefs
@@ -63,13 +57,8 @@ namespace UnityEngine
         }
         public static void SetString(string key, string v) => Put(key, v);
         public static void SetInt(string key, int v) => Put(key, v);
-        public static void SetFloat(string key, float v) => Put(key, v);
         public static string GetString(string key, string def = "") => Values.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.String ? e.GetString() : def;
         public static int GetInt(string key, int def = 0) => Values.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.Number ? e.GetInt32() : def;
-        public static float GetFloat(string key, float def = 0) => Values.TryGetValue(key, out var e) && e.ValueKind == JsonValueKind.Number ? e.GetSingle() : def;
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) { if (Values.Remove(key)) File.WriteAllText(FilePath, JsonSerializer.Serialize(values)); }
-        public static void DeleteAll() { Values.Clear(); File.WriteAllText(FilePath, "{}"); }
         public static void Save() { }
     }
 
@@ -87,10 +76,6 @@ namespace UnityEngine
                 Fill(o, doc.RootElement, 0);
                 return o;
             }
-        }
-        public static void FromJsonOverwrite(string json, object o)
-        {
-            using (var doc = JsonDocument.Parse(json)) Fill(o, doc.RootElement, 0);
         }
 
         static IEnumerable<FieldInfo> Fields(Type t) => Clone.SerializedFields(t).Where(f => !typeof(Object).IsAssignableFrom(f.FieldType));
@@ -203,26 +188,18 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int b) => b == 0 && downAt == Time.frameCount;
         public static bool GetMouseButtonUp(int b) => b == 0 && upAt == Time.frameCount;
         public static bool GetKeyDown(KeyCode k) => keys.TryGetValue(k, out int f) && f == Time.frameCount;
-        public static bool GetKey(KeyCode k) => GetKeyDown(k);
-        public static bool GetKeyUp(KeyCode k) => false;
-        public static float GetAxis(string a) => 0;
     }
 
     public static class Application
     {
-        public static bool isEditor => true;
         public static bool isPlaying => true;
-        public static int targetFrameRate = 60;
-        public static string persistentDataPath => Directory.GetCurrentDirectory();
         public static string version => "1.0";
         public static void OpenURL(string url) => Debug.Log("[url] open " + url);
-        public static void Quit() => Debug.Log("[app] quit");
     }
 
     public static class Handheld
     {
-        public static int vibrations;
-        public static void Vibrate() { vibrations++; Debug.Log("[device] vibrate"); }
+        public static void Vibrate() { Debug.Log("[device] vibrate"); }
     }
 
     /// <summary>No Java here: the Android bridge classes only log.</summary>
@@ -233,7 +210,6 @@ namespace UnityEngine
         public void Call(string method, params object[] args) => Debug.Log("[java] " + className + "." + method + "(" + string.Join(",", args) + ")");
         public T Call<T>(string method, params object[] args) { Call(method, args); return default(T); }
         public T GetStatic<T>(string field) => (T)Activator.CreateInstance(typeof(T), className + "." + field, new object[0]);
-        public void CallStatic(string method, params object[] args) => Call(method, args);
     }
     public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string name) : base(name) { } }
 }

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Texture : Object { }
     public class Sprite : Object { }
     public class Mesh : Object { public Vector3[] vertices = new Vector3[0]; }
     public class Material : Object
@@ -13,12 +12,9 @@ namespace UnityEngine
         public Color color = Color.white;
         public bool enableInstancing = true;
         public Vector2 mainTextureOffset;
-        public Material() { }
-        public Material(Material m) { name = m.name; color = m.color; enableInstancing = m.enableInstancing; }
         public void SetTextureOffset(string n, Vector2 v) { mainTextureOffset = v; }
         public Vector2 GetTextureOffset(string n) => mainTextureOffset;
         public void SetColor(string n, Color c) { color = c; }
-        public void SetFloat(string n, float v) { }
     }
 
     public static class SystemInfo { public static bool supportsInstancing => true; }
@@ -34,13 +30,11 @@ namespace UnityEngine
         [SerializeField] bool _enabled = true;
         public bool enabled { get { return _enabled; } set { _enabled = value; } }
         public int sortingOrder;
-        public string sortingLayerName = "Default";
-        public Material sharedMaterial;
         Material own;
-        /// <summary>Like Unity, the first read makes this renderer its own copy of the material.</summary>
+        /// <summary>The first read gives this renderer a material of its own.</summary>
         public Material material
         {
-            get { if (own == null) own = sharedMaterial != null ? new Material(sharedMaterial) : new Material(); return own; }
+            get { if (own == null) own = new Material(); return own; }
             set { own = value; }
         }
     }
@@ -49,14 +43,11 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
     }
-    public class MeshFilter : Component { public Mesh mesh, sharedMesh; }
+    public class MeshFilter : Component { public Mesh mesh; }
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60, orthographicSize = 5, depth;
-        public bool orthographic;
         public static Camera main
         {
             get
@@ -72,7 +63,6 @@ namespace UnityEngine
         /// <summary>A screen point (X, Y) is the ground point x = X, z = Y seen from above.</summary>
         public Ray ScreenPointToRay(Vector3 p) => new Ray(new Vector3(p.x, Physics.RayHeight, p.y), Vector3.down);
         public Vector3 ScreenToWorldPoint(Vector3 p) => p;
-        public Vector3 WorldToScreenPoint(Vector3 p) => p;
     }
 
     public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
@@ -81,8 +71,6 @@ namespace UnityEngine
         public RenderMode renderMode;
         public Camera worldCamera;
         public int sortingOrder;
-        public bool overrideSorting;
-        public float planeDistance = 100;
     }
     public class CanvasGroup : Behaviour
     {
@@ -95,8 +83,8 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool loop, mute, playOnAwake;
-        public float volume = 1, pitch = 1;
+        public bool loop;
+        public float volume = 1;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; Debug.Log("[sound] play " + (clip != null ? clip.name : "none") + (loop ? " (loop)" : "")); }
         public void Stop() { if (isPlaying) Debug.Log("[sound] stop " + (clip != null ? clip.name : "none")); isPlaying = false; }
@@ -112,16 +100,11 @@ namespace UnityEngine
         public void Play(string state) => Play(state, -1, 0);
         public void Play(string state, int layer) => Play(state, layer, 0);
         public void Play(string state, int layer, float t) { current = state; Debug.Log("[anim] " + name + " " + state); }
-        public void SetTrigger(string n) { current = n; }
-        public void SetBool(string n, bool v) { }
-        public void SetFloat(string n, float v) { }
-        public void SetInteger(string n, int v) { }
     }
 
     public class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
-        public bool isStopped => !isPlaying;
         public void Play() { isPlaying = true; Debug.Log("[fx] play " + name); }
         public void Play(bool children) => Play();
         public void Stop() { if (isPlaying) Debug.Log("[fx] stop " + name); isPlaying = false; }

@@ -14,16 +14,12 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction a) => calls.Add(a);
-        public void RemoveListener(UnityAction a) => calls.Remove(a);
-        public void RemoveAllListeners() => calls.Clear();
         public void Invoke() { foreach (var c in calls.ToArray()) c(); }
     }
     public class UnityEvent<T0>
     {
         readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> a) => calls.Add(a);
-        public void RemoveListener(UnityAction<T0> a) => calls.Remove(a);
-        public void RemoveAllListeners() => calls.Clear();
         public void Invoke(T0 v) { foreach (var c in calls.ToArray()) c(v); }
     }
 }
@@ -32,30 +28,20 @@ namespace UnityEngine.EventSystems
 {
     public interface IEventSystemHandler { }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData e); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData e); }
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData e); }
-    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData e); }
-    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData e); }
     public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData e); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData e); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData e); }
     public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData e); }
 
-    public class BaseEventData { public bool used; public void Use() { used = true; } }
-    public class PointerEventData : BaseEventData
+    public class PointerEventData
     {
-        public enum InputButton { Left, Right, Middle }
-        public Vector2 position, delta, pressPosition;
-        public GameObject pointerDrag, pointerPress, pointerEnter;
-        public InputButton button;
-        public int clickCount, pointerId;
+        public Vector2 position;
+        public GameObject pointerDrag, pointerPress;
         public bool dragging;
     }
 
-    public class UIBehaviour : MonoBehaviour
-    {
-        public bool IsActive() => isActiveAndEnabled;
-    }
+    public class UIBehaviour : MonoBehaviour { }
 
     /// <summary>Delivers the player's pointer to the object it names, as Unity's event system
     /// would after its raycast: press, drag and drop, each to the first handler up the hierarchy.</summary>
@@ -63,7 +49,6 @@ namespace UnityEngine.EventSystems
     {
         public static EventSystem current;
         static PointerEventData press;
-        public bool IsPointerOverGameObject() => press != null;
 
         /// <summary>True when the object is active and every canvas above it is shown.</summary>
         public static bool Visible(GameObject go)
@@ -97,7 +82,7 @@ namespace UnityEngine.EventSystems
 
         public static void PointerDown(GameObject target, Vector2 pos)
         {
-            press = new PointerEventData { position = pos, pressPosition = pos };
+            press = new PointerEventData { position = pos };
             if (target == null || !Visible(target)) return;
             press.pointerPress = Handler<IPointerDownHandler>(target) ?? Handler<IPointerClickHandler>(target);
             press.pointerDrag = Handler<IDragHandler>(target) ?? Handler<IBeginDragHandler>(target);
@@ -107,7 +92,6 @@ namespace UnityEngine.EventSystems
         public static void PointerMove(Vector2 pos)
         {
             if (press == null) return;
-            press.delta = pos - press.position;
             press.position = pos;
             if (press.pointerDrag == null) return;
             if (!press.dragging)
@@ -122,9 +106,7 @@ namespace UnityEngine.EventSystems
         {
             if (press == null) return;
             var e = press;
-            e.delta = pos - e.position;
             e.position = pos;
-            Execute<IPointerUpHandler>(e.pointerPress, h => h.OnPointerUp(e));
             if (!e.dragging && e.pointerPress != null && target != null && target.transform.IsChildOf(e.pointerPress.transform))
                 Execute<IPointerClickHandler>(e.pointerPress, h => h.OnPointerClick(e));
             if (e.dragging)
@@ -148,8 +130,6 @@ namespace UnityEngine.UI
         public bool raycastTarget = true;
         public RectTransform rectTransform => transform as RectTransform;
         public Canvas canvas => GetComponentInParent<Canvas>();
-        public void SetAllDirty() { }
-        public void CrossFadeAlpha(float a, float d, bool ignore) { color.a = a; }
     }
     public abstract class MaskableGraphic : Graphic { }
 
@@ -159,36 +139,26 @@ namespace UnityEngine.UI
         public Sprite sprite;
         public Type type;
         public float fillAmount = 1;
-        public bool preserveAspect;
         public Material material;
-        public void SetNativeSize() { }
     }
 
     public class Text : MaskableGraphic
     {
         public string text = "";
         public int fontSize = 14;
-        public void SetLayoutDirty() { }
     }
 
     [Serializable]
     public struct ColorBlock
     {
-        public Color normalColor, highlightedColor, pressedColor, selectedColor, disabledColor;
-        public float colorMultiplier, fadeDuration;
-        public static ColorBlock defaultColorBlock => new ColorBlock
-        {
-            normalColor = Color.white, highlightedColor = new Color(0.96f, 0.96f, 0.96f), pressedColor = new Color(0.78f, 0.78f, 0.78f),
-            selectedColor = new Color(0.96f, 0.96f, 0.96f), disabledColor = new Color(0.78f, 0.78f, 0.78f, 0.5f), colorMultiplier = 1, fadeDuration = 0.1f
-        };
+        public Color normalColor, disabledColor;
+        public static ColorBlock defaultColorBlock => new ColorBlock { normalColor = Color.white, disabledColor = new Color(0.78f, 0.78f, 0.78f, 0.5f) };
     }
 
     public class Selectable : UIBehaviour
     {
         public bool interactable = true;
         public ColorBlock colors = ColorBlock.defaultColorBlock;
-        public Graphic targetGraphic;
-        public Image image => targetGraphic as Image ?? GetComponent<Image>();
         public bool IsInteractable()
         {
             if (!interactable) return false;
@@ -218,49 +188,24 @@ namespace UnityEngine.UI
     public class InputField : Selectable
     {
         public class SubmitEvent : UnityEvent<string> { }
-        public class OnChangeEvent : UnityEvent<string> { }
         public SubmitEvent onEndEdit = new SubmitEvent();
-        public OnChangeEvent onValueChanged = new OnChangeEvent();
-        public int characterLimit;
-        public Text textComponent;
         string value = "";
-        public string text
-        {
-            get { return value; }
-            set { this.value = value ?? ""; if (textComponent != null) textComponent.text = this.value; }
-        }
+        public string text { get { return value; } set { this.value = value ?? ""; } }
         /// <summary>The player's typing: the text changes, then the edit ends.</summary>
         public void Type(string s)
         {
             if (!IsInteractable()) return;
-            if (characterLimit > 0 && s.Length > characterLimit) s = s.Substring(0, characterLimit);
             text = s;
-            onValueChanged.Invoke(text);
             onEndEdit.Invoke(text);
         }
     }
 
     public class Dropdown : Selectable
     {
-        public class OptionData
-        {
-            public string text; public Sprite image;
-            public OptionData() { }
-            public OptionData(string t) { text = t; }
-        }
+        public class OptionData { public string text; }
         public class DropdownEvent : UnityEvent<int> { }
         public List<OptionData> options = new List<OptionData>();
         public DropdownEvent onValueChanged = new DropdownEvent();
-        public Text captionText;
-        int v;
-        public int value
-        {
-            get { return v; }
-            set { if (v != value) { v = value; RefreshShownValue(); onValueChanged.Invoke(value); } }
-        }
-        public void AddOptions(List<OptionData> o) { options.AddRange(o); RefreshShownValue(); }
-        public void AddOptions(List<string> o) => AddOptions(o.Select(s => new OptionData(s)).ToList());
-        public void ClearOptions() { options.Clear(); v = 0; }
-        public void RefreshShownValue() { if (captionText != null && v < options.Count) captionText.text = options[v].text; }
+        public void AddOptions(List<OptionData> o) => options.AddRange(o);
     }
 }
