@@ -169,7 +169,7 @@ namespace UnityEngine
     public static class Input
     {
         public static Vector3 mousePosition;
-        static bool held, downFrame, upFrame;
+        static bool held;
         static int downAt = -1, upAt = -1;
         static readonly Dictionary<KeyCode, int> keys = new Dictionary<KeyCode, int>();
 
