@@ -21,6 +21,8 @@ public class DropBase : HudComBase, IDropHandler
 
     public void OnDrop(PointerEventData eventData)
     {
+        // The slot holds a head while a player's team is this slot's index.
+        hasObj = GData.GetTeamIdx(index) != -1;
         if (hasObj)
         {
             return;

@@ -30,6 +30,16 @@ public class TeamGameTests
         Assert.Contains("[formationpanel]", Play.LastScreen(output));
     }
 
+    [Fact]
+    public void ASecondHeadOnATakenSlotIsRefused()
+    {
+        var output = Play.Run(ToFormation + Drop(0, 0) + Drop(2, 0) + "wait 0.5\nscreen\n" + Drop(2, 3) + "wait 0.5\n");
+        var refused = output.Substring(0, output.IndexOf("> screen"));
+        Assert.DoesNotContain("game3_play", refused);
+        Assert.Contains("[formationpanel]", Play.LastScreen(output));
+        Assert.Contains("game3_play", output);
+    }
+
     const string Ball = "game3/point_ball/ball_foot";
 
     [Fact]
