@@ -10,7 +10,7 @@ public class FxLensScreen : MonoBehaviour
     public float b = 3;
     public float c = 1;
     public float d = 0.3f;
-    public float endcheck = 3;
+    public float endcheck = 0.01f;
     public PostProcessVolume post;
     public LensDistortion lensdDis;
     public ChromaticAberration chromaticAberration;
@@ -37,7 +37,7 @@ public class FxLensScreen : MonoBehaviour
         t += Time.deltaTime;
         // c·sin(aπt+π/b)·e^(-t); with defaults at t=0, sin(π/3)≈0.87 and the value ≈0.87.
         floatP.value = c * Mathf.Sin(a * Mathf.PI * t + Mathf.PI / b) * Mathf.Exp(-t);
-        // endcheck 3 is above that peak, so the defaults end the effect on the first frame.
+        // The effect ends once the curve comes within endcheck of zero.
         if (Mathf.Abs(floatP.value) <= endcheck)
         {
             End();

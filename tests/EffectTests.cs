@@ -18,6 +18,16 @@ public class EffectTests
         Assert.Contains("[post] effect off", output);
     }
 
+    [Fact]
+    public void TheLensEffectPlaysOnAfterThePanelShows()
+    {
+        var output = Play.Run("tap menupanel/btn_shop\nwait 0.1\nscreen\nwait 1\n");
+        var shown = output.Substring(output.IndexOf("> tap menupanel/btn_shop"));
+        Assert.Contains("[post] effect on", shown.Substring(0, shown.IndexOf("> screen")));
+        Assert.DoesNotContain("[post] effect off", shown.Substring(0, shown.IndexOf("> screen")));
+        Assert.Contains("[post] effect off", shown.Substring(shown.IndexOf("> wait 1")));
+    }
+
     /// <summary>A copy of one object of a game prefab, alone in a fresh scene.</summary>
     static GameObject Part(string prefab, string path)
     {
