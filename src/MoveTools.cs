@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using UnityEngine;
 using System;
@@ -280,8 +281,9 @@ public class NRPItem
         }
         else
         {
-            // Whatever does not parse as a float is treated as a variable name.
-            if (float.TryParse(str, out value))
+            // Whatever does not parse as a float is treated as a variable name; numbers use a
+            // decimal point whatever the device's locale.
+            if (float.TryParse(str, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
             {
                 this.m_enum = NRPEnum.number;
             }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Xunit;
 
 [Collection("game statics")]
@@ -31,6 +32,21 @@ public class FormulaTests
     {
         Assert.Equal(3f, Calc("6-2-1"));
         Assert.Equal(2f, Calc("8/2/2"));
+    }
+
+    [Fact]
+    public void DecimalsReadTheSameOnADeviceWithADecimalComma()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(1f, Calc("0.5*2"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
