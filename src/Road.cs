@@ -107,7 +107,9 @@ public class Road {
 
 		tran.SendMessage("Set",dir);
 
-		LeanTween.moveLocalX(tran.gameObject, xdir, d);
+		LeanTween.moveLocalX(tran.gameObject, xdir, d).onComplete = () => {
+			poolCar.Enqueue(tran);
+		};
 
 		action = ActionCar;
 
@@ -149,8 +151,7 @@ public class Road {
 
 		tran.SendMessage("Set", dir);
 
-		// The car goes back to its pool on arrival; the first car from CreateCar is never given
-		// back.
+		// The car goes back to its pool on arrival, as the first car from CreateCar does.
 		LeanTween.moveLocalX(tran.gameObject, dx2, d).onComplete = () => {
 			poolCar.Enqueue(tran);
 		};

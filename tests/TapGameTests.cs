@@ -36,6 +36,22 @@ public class TapGameTests
     }
 
     [Fact]
+    public void ALanesFirstCarGoesBackToItsPoolOnArrival()
+    {
+        Engine.Reset();
+        var pool = (GameObject)Object.Instantiate(Resources.Load<GameObject>("obj/game6").transform.Find("pool_car").gameObject);
+        pool.name = "pool_car";
+        GPool.Init();
+        Road.line_idx = 0;
+        var car = GPool.Get("pool_car").queue.Peek();
+        new Road(0, 1, 12, CREnum.car);
+        Assert.False(GPool.Get("pool_car").queue.Contains(car));
+        Engine.Run(1.5f);
+        Assert.True(GPool.Get("pool_car").queue.Contains(car));
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void TapsMoveTheRacerAndFastTapsShowTheFlame()
     {
         var output = Play.Run(Play.ToGame(7) + Taps(0, 5) + "wait 1\nscreen\n" + Taps(0, 22) + "wait 1\n");
