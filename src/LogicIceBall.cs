@@ -160,10 +160,9 @@ public class LogicIceBall : MonoBehaviour {
         }
         RaycastHit hit;
         if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, 100)) {
-            // The grab only counts if the ray hits a BallIce, and that could be an older puck
-            // rather than the one just spawned.
+            // The grab only counts if the ray hits the puck just spawned, not an older one.
             BallIce com = hit.transform.GetComponent<BallIce>();
-            if (com != null) {
+            if (com != null && com == ball) {
                 ball = com;
                 start_pos = hit.point;
             }
