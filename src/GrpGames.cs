@@ -80,6 +80,9 @@ public class GrpGames : MonoBehaviour
             var pos = (six.tran.localPosition + tran.localPosition);
             // Wrap boundary: half the grid width plus the item's row offset.
             var henggang = maxtrix_x * radius + six.offset;
+            // Rows wrap by the row count, at half the grid's height.
+            var rows = (count + size - 1) / size;
+            var shugang = rows * radius / 2;
             var dir = scroll.dir;
             // An item that passes one edge while scrolling that way jumps a full grid width to the
             // other side and takes a fresh index, so content never runs out.
@@ -93,13 +96,13 @@ public class GrpGames : MonoBehaviour
             {
                 six.SetX(size, index++);
             }
-            else if (pos.y > henggang && dir.y >= 0)
+            else if (pos.y > shugang && dir.y >= 0)
             {
-                six.SetY(-size, index++);
+                six.SetY(-rows, index++);
             }
-            else if (pos.y < -henggang && dir.y < 0)
+            else if (pos.y < -shugang && dir.y < 0)
             {
-                six.SetY(size, index++);
+                six.SetY(rows, index++);
             }
             six.Reset(center, radius, scroll.rectTransform);
         }

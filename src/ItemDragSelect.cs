@@ -59,8 +59,11 @@ public class ItemDragSelect : MonoBehaviour,
     {
         // Raycasts are turned off on every drag frame rather than at begin.
         img.raycastTarget = false;//拖动过程中不响应事件,以保证能检测到drop 
-        // The screen point is converted through the HUD camera, which suits a camera-space canvas.
-        rectTransform.position = GHud.camera.ScreenToWorldPoint(eventData.position);
+        // The screen point is converted through the HUD camera, which suits a camera-space canvas;
+        // it keeps the head's depth from the camera, so the head stays on the canvas plane.
+        Vector3 screenPos = eventData.position;
+        screenPos.z = GHud.camera.WorldToScreenPoint(rectTransform.position).z;
+        rectTransform.position = GHud.camera.ScreenToWorldPoint(screenPos);
     }
 
 

@@ -25,6 +25,8 @@ public class SixScroll : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
     {
         rectTransform = transform.GetChild(0).GetComponent<RectTransform>();
         curPos = rectTransform.localPosition;
+        // The content rests where it was laid out until the first drag.
+        addOffset = curPos;
     }
 
     public void OnBeginDrag(PointerEventData eventData)

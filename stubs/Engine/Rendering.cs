@@ -63,6 +63,7 @@ namespace UnityEngine
         /// <summary>A screen point (X, Y) is the ground point x = X, z = Y seen from above.</summary>
         public Ray ScreenPointToRay(Vector3 p) => new Ray(new Vector3(p.x, Physics.RayHeight, p.y), Vector3.down);
         public Vector3 ScreenToWorldPoint(Vector3 p) => p;
+        public Vector3 WorldToScreenPoint(Vector3 p) => p;
     }
 
     public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
