@@ -29,8 +29,8 @@ public class ItemPlayerScore : MonoBehaviour
         // The current player's row drops by 100 units to mark the turn.
         pos.y = GData.curidx == idx ? -100 : 0;
         rect.localPosition = pos;
-        // Resized before the new text is set, so sizing uses the old text.
-        GClass.ReSetSize(tmp_score);
         tmp_score.text = string.Format("{0}", player.score);
+        // Resized after the new text is set, so sizing uses the new text.
+        GClass.ReSetSize(tmp_score);
     }
 }

@@ -28,8 +28,8 @@ public class ItemPlayerScore1 : MonoBehaviour
         // Position is read and written back unchanged.
         pos = rect.localPosition;
         rect.localPosition = pos;
-        // Resize runs before the text changes, as in ItemPlayerScore.
-        GClass.ReSetSize(tmp_score);
         tmp_score.text = string.Format("{0}", data.score);
+        // Resize runs after the text changes, as in ItemPlayerScore.
+        GClass.ReSetSize(tmp_score);
     }
 }

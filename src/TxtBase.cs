@@ -21,9 +21,9 @@ public class TxtBase : HudComBase
     public override void Show()
     {
         base.Show();
-        // Resizes before the new text is set, so the size matches the previous text.
-        txt.ReSetSize();
         txt.text = $"{GAttri.Get(attri)}";
+        // Resizes after the new text is set, so the size matches it.
+        txt.ReSetSize();
     }
 
     public override void Refresh()
