@@ -21,10 +21,11 @@ public class GRef
 
     public static void Fields(Type type)
     {
-        var fields = type.GetFields();
+        // Only static fields have a value without an instance.
+        var fields = type.GetFields(BindingFlags.Public | BindingFlags.Static);
         foreach (var field in fields)
         {
-            Debug.Log(string.Format("name:{0} value:{1}", field.Name, field.GetValue(field.Name)));
+            Debug.Log(string.Format("name:{0} value:{1}", field.Name, field.GetValue(null)));
         }
     }
 }

@@ -70,9 +70,9 @@ public class ObjCube : MonoBehaviour {
     }
 
     public void Drag() {
-        if (Vector3.Distance(tran.localPosition, targetPos) > 0.01f) {
-            // Adds the parent's position, so targetPos is taken as local to the parent.
-            rigid.position = (Vector2)(targetPos + tran.parent.position);
+        if (Vector3.Distance(tran.position, targetPos) > 0.01f) {
+            // targetPos is in world space, as Start and PingPongMove set it.
+            rigid.position = (Vector2)targetPos;
         }
     }
 
