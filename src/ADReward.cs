@@ -20,7 +20,7 @@ public class ADReward : MonoBehaviour
 
 	/// <summary>
 	/// Set on each load so the ad shows itself as soon as it arrives. Cleared once the load times
-	/// out.
+	/// out or fails.
 	/// </summary>
 	private static bool shouldShow;
 
@@ -54,7 +54,8 @@ public class ADReward : MonoBehaviour
 
 	{
 
-		if (!isLoaded)
+		// A load that already failed with an error was closed there.
+		if (!isLoaded && shouldShow)
 
 		{
 
@@ -210,6 +211,8 @@ public class ADReward : MonoBehaviour
 			string errorMsg = error.GetErrorMsg();
 
 			string message = "OnError" + errorMsg;
+
+			shouldShow = false;
 
 			GMsg.Invoke("close_ad");
 

@@ -54,8 +54,8 @@ public class GLocal
         dic = new Dictionary<string, string>(count);
         for (int i = 0; i < count; i++)
         {
-            // A value containing '=' is cut at its second '='; lines with no '=' are skipped.
-            string[] tWord = lines[i].Split('=');//按等号拆分键和值
+            // Only the first '=' splits, so a value may hold '='; lines with no '=' are skipped.
+            string[] tWord = lines[i].Split(new[] { '=' }, 2);//按等号拆分键和值
             if (tWord.Length < 2) { continue; }
             // A repeated key keeps its last value.
             dic[tWord[0]] = tWord[1].Replace("#", "\n");            // #表示换行

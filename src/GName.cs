@@ -31,7 +31,7 @@ public class GName
         {
             txt = txt.Replace('\r', '\n');
         }
-        // A trailing newline in the file yields an empty last entry that Get can return.
-        names = txt.Split('\n');
+        // Empty lines, such as the one after a trailing newline, are no names.
+        names = txt.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
     }
 }

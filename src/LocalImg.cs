@@ -11,12 +11,11 @@ public class LocalImg : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Adds the listener before the null check, so a missing Image still leaves a ReLocal
-        // listener behind.
-        GMsg.Add(C.msg_relocal, ReLocal);
         local = GetComponent<Image>();
         if (local != null)
         {
+            // Only an object with an Image listens for language changes.
+            GMsg.Add(C.msg_relocal, ReLocal);
             local.sprite = GLocal.GetImg(key);
         }
         else

@@ -53,9 +53,8 @@ public class LogicBlow : MonoBehaviour {
             // The hit point is backed 0.5 along the ray, toward the camera.
             Vector3 targetPos = hit.point - ray.direction * 0.5f;
             Vector3 target = ball.transform.position - targetPos;
-            // The magnitude is ratioForce minus the distance. Past ratioForce it turns negative
-            // and pulls instead; for example, at distance 12 with ratio 10 it gives -2.
-            addForce = target.normalized * (ratioForce - target.magnitude);
+            // The magnitude is ratioForce minus the distance, and no push at all past ratioForce.
+            addForce = target.normalized * Mathf.Max(0, ratioForce - target.magnitude);
         }
     }
 

@@ -23,10 +23,10 @@ public class PoolObj : MonoBehaviour {
     }
 
     void CreatePool() {
-        // It unsubscribes when idx reaches count but still creates one more on that call, so the
-        // pool ends up holding count + 1 items.
+        // It unsubscribes when idx reaches count, so the pool ends up holding count items.
         if (idx >= count) {
             action -= CreatePool;
+            return;
         }
         Transform tf = Create();
         queue.Enqueue(tf);

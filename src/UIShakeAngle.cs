@@ -27,6 +27,11 @@ public class UIShakeAngle : MonoBehaviour
         GMsg.Add("msg_ui_need2side", OnShake);
     }
 
+    void OnDestroy()
+    {
+        GMsg.Remove("msg_ui_need2side", OnShake);
+    }
+
     // Update is called once per frame
     void Update()
     {

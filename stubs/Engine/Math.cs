@@ -209,6 +209,7 @@ namespace UnityEngine
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
         public static float Floor(float f) => (float)Math.Floor(f);
         public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
+        public static float Max(float a, float b) => Math.Max(a, b);
         public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
         public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
         public static float Clamp01(float v) => Clamp(v, 0, 1);
