@@ -71,6 +71,9 @@ public class GrpGames : MonoBehaviour
 
     public void CaculatePos()
     {
+        // Rows wrap by the row count, at half the grid's height.
+        var rows = (count + size - 1) / size;
+        var shugang = rows * radius / 2;
 
         for (var i = 0; i < count; i++)
         {
@@ -80,9 +83,6 @@ public class GrpGames : MonoBehaviour
             var pos = (six.tran.localPosition + tran.localPosition);
             // Wrap boundary: half the grid width plus the item's row offset.
             var henggang = maxtrix_x * radius + six.offset;
-            // Rows wrap by the row count, at half the grid's height.
-            var rows = (count + size - 1) / size;
-            var shugang = rows * radius / 2;
             var dir = scroll.dir;
             // An item that passes one edge while scrolling that way jumps a full grid width to the
             // other side and takes a fresh index, so content never runs out.
