@@ -28,7 +28,7 @@ public class GActor
                 if (!string.IsNullOrEmpty(tailname))
                 {
                     GameObject fx = GRes.Inst($"fx/{tailname}", Vector3.zero, Vector3.zero, obj.transform);
-                    fx.transform.localPosition = new Vector3(0, 0, 0);
+                    fx.transform.localPosition = Vector3.zero;
                     fx.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
                 }
                 // The second argument is the slot i, while pdata.index chooses the spawn point,

@@ -135,7 +135,7 @@ public class GData
     }
 
     /// <summary>
-    /// Runs once per session; ticks are 100 ns, so dividing by 10,000,000 gives seconds.
+    /// Runs once per session; the time away is counted in whole seconds.
     /// </summary>
     public static void CheckOffline()
     {
@@ -143,7 +143,7 @@ public class GData
             return;
 
         hasOfflineReward = true;
-        offline_reward = GetReward((System.DateTime.Now.Ticks - data.time) / 10000000L);
+        offline_reward = GetReward((System.DateTime.Now.Ticks - data.time) / System.TimeSpan.TicksPerSecond);
 
         if (offline_reward > 0)
             GameFlow.Push("offlinereward");

@@ -82,6 +82,6 @@ public class GLocal
     public static Sprite GetImg(string key)
     {
         // Image names follow language_key, such as "en_title" for key "title".
-        return GRes.Load<Sprite>("local/" + GData.data.language + "_" + key);//按当前语言加载图片
+        return GRes.Load<Sprite>(C.path_local + GData.data.language + "_" + key);//按当前语言加载图片
     }
 }

@@ -51,7 +51,7 @@ public class ItemDragSelect : MonoBehaviour,
     {
         // Moved to the drag layer so it draws above sibling slots.
         rectTransform.parent = dragRoot;
-        img.color = new Color(1,1,1,1);
+        img.color = Color.white;
     }
 
     // ReSharper disable once InconsistentNaming
