@@ -29,7 +29,7 @@ public class ActionMove : MonoBehaviour
 
         tranFx = GPool.Get("pool_smoke").Dequeue();
 
-        transpeedflame = GPool.Get("pool_speedflame").Dequeue().GetComponent<ParticleSystem>() as ParticleSystem;
+        transpeedflame = GPool.Get("pool_speedflame").Dequeue().GetComponent<ParticleSystem>();
         transpeedflame.transform.SetParent(transform);
         transpeedflame.transform.localPosition = Vector3.zero;
     }

@@ -13,8 +13,7 @@ public class GRes
     public static GameObject Inst(string path, Vector3 pos = default(Vector3), Vector3 angle = default(Vector3), Transform root = null)
     {
         var obj = Resources.Load(path);
-        var o = Object.Instantiate(obj, pos, Quaternion.Euler(angle), root) as GameObject;
-        return o;
+        return Object.Instantiate(obj, pos, Quaternion.Euler(angle), root) as GameObject;
     }
 
     public static T Inst<T>(string path, Vector3 pos = default(Vector3), Vector3 angle = default(Vector3), Transform root = null) where T : Component

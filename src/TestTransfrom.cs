@@ -7,9 +7,9 @@ public class TestTransfrom : MonoBehaviour
     void Start()
     {
         // A Transform enumerates its direct children only.
-        foreach (var l in tran)
+        foreach (Transform child in tran)
         {
-            Debug.Log(((Transform) l).name);
+            Debug.Log(child.name);
         }
     }
 
