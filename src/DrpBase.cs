@@ -15,20 +15,20 @@ public class DrpBase : HudComBase
     public override void Init()
     {
         base.Init();
-        string[] ss = GAttri.Get<string[]>(name);
+        string[] texts = GAttri.Get<string[]>(name);
         // Without data the dropdown is left empty and sends nothing.
-        if (ss == null)
+        if (texts == null)
         {
             return;
         }
 
         drp = GetComponent<Dropdown>();
         msg_drop_change = "msg_" + name + "_change";
-        List<Dropdown.OptionData> datas = new List<Dropdown.OptionData>(ss.Length);
-        for(int i = 0; i < ss.Length; i++)
+        List<Dropdown.OptionData> datas = new List<Dropdown.OptionData>(texts.Length);
+        for(int i = 0; i < texts.Length; i++)
         {
             Dropdown.OptionData data = new Dropdown.OptionData();
-            data.text = ss[i];
+            data.text = texts[i];
             datas.Add(data);
         }
 

@@ -114,9 +114,9 @@ public class LogicDodgeBalls : MonoBehaviour {
 		Vector3 tmppos = p1 + startpos; //从左下角开始计算
 
 		for (int i = 0; i < n; i++) {
-			GameObject oo = GRes.Inst("obj/ball_killer", Vector3.zero, Vector3.zero, o.transform);
-			oo.transform.position = tmppos;
-			oo.AddComponent<DetectKilled>();
+			GameObject ball = GRes.Inst("obj/ball_killer", Vector3.zero, Vector3.zero, o.transform);
+			ball.transform.position = tmppos;
+			ball.AddComponent<DetectKilled>();
 			tmppos += crossv * (0.2f + offset);
 			tmppos.y = posy;
 		}
