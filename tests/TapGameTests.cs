@@ -39,7 +39,7 @@ public class TapGameTests
     public void ALanesFirstCarGoesBackToItsPoolOnArrival()
     {
         Engine.Reset();
-        var pool = (GameObject)Object.Instantiate(Resources.Load<GameObject>("obj/game6").transform.Find("pool_car").gameObject);
+        var pool = Object.Instantiate(Resources.Load<GameObject>("obj/game6").transform.Find("pool_car").gameObject);
         pool.name = "pool_car";
         GPool.Init();
         Road.line_idx = 0;
